@@ -1,0 +1,52 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+
+namespace CALVINEX.Gestures.iOS.Renderers
+{
+    /// <summary>
+    /// ProgressBarRenderer
+    /// </summary>
+    public class ProgressBarRenderer : Xamarin.Forms.Platform.iOS.ProgressBarRenderer
+    {
+		/// <summary>
+		/// Raises the element changed event.
+		/// </summary>
+		/// <param name="e">E.</param>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnElementChanged(ElementChangedEventArgs<ProgressBar> e)
+        {
+            base.OnElementChanged(e);
+        }
+
+        /// <summary>
+        /// Raises the element property changed event.
+        /// </summary>
+        /// <param name="sender">Sender.</param>
+        /// <param name="e">E.</param>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            base.OnElementPropertyChanged(sender, e);
+        }
+
+        /// <summary>
+        /// Releases unmanaged resources and performs other cleanup operations before the
+        /// <see cref="T:Xamarin.Forms.Platform.iOS.ProgressBarRenderer"/> is reclaimed by garbage collection.
+        /// </summary>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.Renderers.ProgressBarRenderer"/> class.
+        /// </summary>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProgressBarRenderer()
+        {
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System.Runtime.CompilerServices;
+
+using Xamarin.Forms.Platform.iOS;
+
+namespace CALVINEX.Gestures.iOS.Renderers
+{
+    /// <summary>
+    /// ScrollViewRenderer
+    /// </summary>
+    public class ScrollViewRenderer : global::Xamarin.Forms.Platform.iOS.ScrollViewRenderer
+    {
+		/// <summary>
+		/// Raises the element changed event.
+		/// </summary>
+		/// <param name="e">E.</param>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnElementChanged(VisualElementChangedEventArgs e)
+        {
+            base.OnElementChanged(e);
+        }
+
+        /// <summary>
+        /// Releases unmanaged resources and performs other cleanup operations before the
+        /// <see cref="T:Xamarin.Forms.Platform.iOS.ScrollViewRenderer"/> is reclaimed by garbage collection.
+        /// </summary>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.Renderers.ScrollViewRenderer"/> class.
+        /// </summary>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        public ScrollViewRenderer()
+        {
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+
+using UIKit;
+using CoreGraphics;
+
+namespace CALVINEX.Gestures.iOS.Renderers
+{
+    /// <summary>
+    /// TableViewRenderer
+    /// </summary>
+    public class TableViewRenderer : Xamarin.Forms.Platform.iOS.TableViewRenderer
+    {
+		/// <summary>
+		/// Raises the element changed event.
+		/// </summary>
+		/// <param name="e">E.</param>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnElementChanged(ElementChangedEventArgs<TableView> e)
+        {
+            base.OnElementChanged(e);
+        }
+
+        /// <summary>
+        /// Raises the element property changed event.
+        /// </summary>
+        /// <param name="sender">Sender.</param>
+        /// <param name="e">E.</param>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            base.OnElementPropertyChanged(sender, e);
+        }
+
+        /// <summary>
+        /// Releases unmanaged resources and performs other cleanup operations before the
+        /// <see cref="T:Xamarin.Forms.Platform.iOS.TableViewRenderer"/> is reclaimed by garbage collection.
+        /// </summary>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.Renderers.TableViewRenderer"/> class.
+        /// </summary>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        public TableViewRenderer()
+        {
+        }
+    }
+}

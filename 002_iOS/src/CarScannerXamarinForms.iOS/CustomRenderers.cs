@@ -1,0 +1,19 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+using UIKit;
+
+namespace CarScannerXamarinForms.iOS.CustomRenderers
+{
+    class FixDatePickerRenderer : DatePickerRenderer
+    {
+        protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
+        {
+            base.OnElementChanged(e);
+
+            var input = (UITextField)this.Control;
+            input.InputAssistantItem.LeadingBarButtonGroups = null;
+            input.InputAssistantItem.TrailingBarButtonGroups = null;
+
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using Foundation;
+using ExternalAccessory;
+using CarScannerXamarinForms.Bluetooth2;
+using Plugin.BLE;
+using Plugin.BLE.Abstractions.Contracts;
+using Plugin.BLE.Abstractions.Exceptions;
+using CarScannerXamarinForms.OBD2.Protocol.Elm327;
+using Plugin.BLE.Abstractions.EventArgs;
+using UIKit;
+
+namespace CarScannerXamarinForms.iOS.OBD2
+{
+	public partial class MFIDevicesManager : IBluetooth2Manager, IDisposable
+	{
+		IBluetoothLE ble;
+		IAdapter adapter;
+
+		public MFIDevicesManager()
+		{
+
+		}
+
+		public bool IsOn { 
+			get
+			{
+				return true;
+			}
+		}
+
+		public bool IsAvailable { 
+			get
+			{
+				return true;
+			}
+		}
+
+		public bool CanChangeState { 
+			get
+			{
+				return false;
+			}
+		}
+		
+		private DeviceDiscoveredDelegate dl = null;
+
+		public event DeviceDiscoveredDelegate OnDeviceDiscovered {
+			add { dl += value; }
+			remove { dl -= value; }
+		}
+
+		private BluetoothStateChangedDelegate dm = null;
+		private BluetoothScanFinishedDelegate dn = null;
+
+		public event BluetoothStateChangedDelegate OnStateChanged {
+			add { dm += value; }
+			remove { dm -= value; }
+		}
+
+		void Ble_StateChanged (object sender, BluetoothStateChangedArgs e)
+		{
+			if (dm != null) {
+				dm (this.IsOn);
+			}
+		}
+
+
+		public event BluetoothScanFinishedDelegate OnScanFinished {
+			add { dn += value; }
+			remove { dn -= value; }
+		}
+
+
+		public static void ConnectToDevice(ExternalAccessory.EAAccessory device,string protocol)
+		{
+			if (EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories.Length > 0) {
+				var eaSession = new EASession (
+					accessory: EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories.FirstOrDefault (),
+					protocol: EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories.FirstOrDefault ()
+					.ProtocolStrings.FirstOrDefault ());
+
+				if (eaSession != null) {
+					if (eaSession.InputStream != null) {
+						eaSession.InputStream.Open ();
+					}
+					if (eaSession.OutputStream != null) {
+						eaSession.OutputStream.Open ();
+					}
+
+					eaSession.OutputStream.Schedule (NSRunLoop.Main, NSRunLoop.NSDefaultRunLoopMode);
+					eaSession.InputStream.Schedule(NSRunLoop.Main,NSRunLoop.NSDefaultRunLoopMode);
+				}
+			}
+		}
+		
+		static string[] SupportedProtocols;
+
+		#region IDisposable implementation
+
+		public void Dispose ()
+		{
+			if (ble != null)
+				ble.StateChanged-=Ble_StateChanged;
+
+			if (adapter!=null) {
+				adapter.DeviceDiscovered -= Ble_DeviceDiscovered;
+				adapter.ScanTimeoutElapsed-=Adapter_ScanTimeoutElapsed;
+				adapter.StopScanningForDevicesAsync ();
+			}
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,14 @@
+using CarScannerXamarinForms.iOS;
+using Foundation;
+using UIKit;
+
+namespace CarScannerXamarinForms.iOS
+{
+    public class RequestReview : IRequestReview
+    {
+        public void Request(bool forceOpenMarket)
+        {
+            UIApplication.SharedApplication.OpenUrl(new NSUrl("itms://apps.apple.com/app/id0000000000?action=write-review"));
+        }
+    }
+}

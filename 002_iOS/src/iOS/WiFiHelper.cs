@@ -1,0 +1,69 @@
+using System;
+using System.Threading.Tasks;
+using CarScannerXamarinForms.Common;
+using CoreLocation;
+using Foundation;
+using NetworkExtension;
+using UserNotifications;
+using Xamarin.Forms;
+
+namespace CarScannerXamarinForms.iOS
+{
+    public class WiFiHelper : IWiFiHelper
+    {
+        public async Task<bool> ConnectWPA2Wifi(string ssid)
+        {
+            if (!LocationHelper.IsLocationOnGloballyEnabled())
+            {
+                //Location is disabled
+                LocationHelper.OpenLocation();
+                return false;
+            }
+
+            RequestLocation();
+            NEHotspotConfiguration hotspotConfiguration = new NEHotspotConfiguration(ssid, Constants.WPA2_PASSWORD, false);
+            hotspotConfiguration.JoinOnce = false;
+            NSError error = null;
+            try
+            {
+                await NEHotspotConfigurationManager.SharedManager.ApplyConfigurationAsync(hotspotConfiguration);
+            }
+            catch (NSErrorException ex)
+            {
+                error = ex.Error;
+            }
+            if (error is not null)
+            {
+                if (error.Code == (long)NEHotspotConfigurationError.AlreadyAssociated)
+                {
+                    Application.Current.MainPage.DisplayAlert("Information", $"WiFi has already been connected", AppResources.Ok);
+                    return true;
+                }
+                else if (error.Code == (long)NEHotspotConfigurationError.InvalidSsid)
+                {
+                    Application.Current.MainPage.DisplayAlert(AppResources.Error, $"The SSID {ssid} is invalid", AppResources.Ok);
+                    return false;
+                }
+                if (error.Code == (long)NEHotspotConfigurationError.UserDenied)
+                {
+                    return false;
+                }
+                else
+                {
+                    await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(AppResources.Error, $"Something went wrong, please open WiFi settings and manually connect to {ssid} using {Constants.WPA2_PASSWORD} password. Error code: {error.Code}, description: {error.Description}", AppResources.Ok);
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        void RequestLocation()
+        {
+            var lm = new CLLocationManager();
+            lm.AuthorizationChanged += (sender, e) =>
+            {
+            };
+            lm.RequestWhenInUseAuthorization();
+        }
+    }
+}
