@@ -1,0 +1,6 @@
+namespace CarScannerXamarinForms.OBD2
+{
+    public class PCLDebugStream
+    {
+    }
+}
