@@ -16,14 +16,19 @@ namespace CALVINEX.Gestures
             }
         }
 
-        public event EventHandler<DownUpEventArgs> Down;
+        public Frame()
+        {
+            gestureHandler = new GestureHandler(this);
+        }
+
+        public event EventHandler<DownUpEventArgs> Down { add { gestureHandler.Down += value; } remove { gestureHandler.Down -= value; } }
 
         public static readonly BindableProperty DownCommandProperty = BindableProperty.Create(
             "DownCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand DownCommand
         {
-            set { SetValue(DownCommandProperty, value); }
+            set { gestureHandler.DownCommand = value; }
         }
 
         public static readonly BindableProperty DownCommandParameterProperty = BindableProperty.Create(
@@ -31,18 +36,18 @@ namespace CALVINEX.Gestures
 
         public object DownCommandParameter
         {
-            set { SetValue(DownCommandParameterProperty, value); }
+            set { gestureHandler.DownCommandParameter = value; }
         }
 
 
-        public event EventHandler<DownUpEventArgs> Up;
+        public event EventHandler<DownUpEventArgs> Up { add { gestureHandler.Up += value; } remove { gestureHandler.Up -= value; } }
 
         public static readonly BindableProperty UpCommandProperty = BindableProperty.Create(
       "UpCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand UpCommand
         {
-            set { SetValue(UpCommandProperty, value); }
+            set { gestureHandler.UpCommand = value; }
         }
 
         public static readonly BindableProperty UpCommandParameterProperty = BindableProperty.Create(
@@ -50,17 +55,17 @@ namespace CALVINEX.Gestures
 
         public object UpCommandParameter
         {
-            set { SetValue(UpCommandParameterProperty, value); }
+            set { gestureHandler.UpCommandParameter = value; }
         }
 
-        public event EventHandler<TapEventArgs> Tapping;
+        public event EventHandler<TapEventArgs> Tapping { add { gestureHandler.Tapping += value; } remove { gestureHandler.Tapping -= value; } }
 
         public static readonly BindableProperty TappingCommandProperty = BindableProperty.Create(
             "TappingCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand TappingCommand
         {
-            set { SetValue(TappingCommandProperty, value); }
+            set { gestureHandler.TappingCommand = value; }
         }
 
         public static readonly BindableProperty TappingCommandParameterProperty = BindableProperty.Create(
@@ -68,18 +73,18 @@ namespace CALVINEX.Gestures
 
         public object TappingCommandParameter
         {
-            set { SetValue(TappingCommandParameterProperty, value); }
+            set { gestureHandler.TappingCommandParameter = value; }
         }
 
 
-        public event EventHandler<TapEventArgs> Tapped;
+        public event EventHandler<TapEventArgs> Tapped { add { gestureHandler.Tapped += value; } remove { gestureHandler.Tapped -= value; } }
 
         public static readonly BindableProperty TappedCommandProperty = BindableProperty.Create(
             "TappedCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand TappedCommand
         {
-            set { SetValue(TappedCommandProperty, value); }
+            set { gestureHandler.TappedCommand = value; }
         }
 
         public static readonly BindableProperty TappedCommandParameterProperty = BindableProperty.Create(
@@ -87,18 +92,18 @@ namespace CALVINEX.Gestures
 
         public object TappedCommandParameter
         {
-            set { SetValue(TappedCommandParameterProperty, value); }
+            set { gestureHandler.TappedCommandParameter = value; }
         }
 
 
-        public event EventHandler<TapEventArgs> DoubleTapped;
+        public event EventHandler<TapEventArgs> DoubleTapped { add { gestureHandler.DoubleTapped += value; } remove { gestureHandler.DoubleTapped -= value; } }
 
         public static readonly BindableProperty DoubleTappedCommandProperty = BindableProperty.Create(
             "DoubleTappedCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand DoubleTappedCommand
         {
-            set { SetValue(DoubleTappedCommandProperty, value); }
+            set { gestureHandler.DoubleTappedCommand = value; }
         }
 
         public static readonly BindableProperty DoubleTappedCommandParameterProperty = BindableProperty.Create(
@@ -106,18 +111,18 @@ namespace CALVINEX.Gestures
 
         public object DoubleTappedCommandParameter
         {
-            set { SetValue(DoubleTappedCommandParameterProperty, value); }
+            set { gestureHandler.DoubleTappedCommandParameter = value; }
         }
 
 
-        public event EventHandler<LongPressEventArgs> LongPressing;
+        public event EventHandler<LongPressEventArgs> LongPressing { add { gestureHandler.LongPressing += value; } remove { gestureHandler.LongPressing -= value; } }
 
         public static readonly BindableProperty LongPressingCommandProperty = BindableProperty.Create(
             "LongPressingCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand LongPressingCommand
         {
-            set { SetValue(LongPressingCommandProperty, value); }
+            set { gestureHandler.LongPressingCommand = value; }
         }
 
         public static readonly BindableProperty LongPressingCommandParameterProperty = BindableProperty.Create(
@@ -125,17 +130,17 @@ namespace CALVINEX.Gestures
 
         public object LongPressingCommandParameter
         {
-            set { SetValue(LongPressingCommandParameterProperty, value); }
+            set { gestureHandler.LongPressingCommandParameter = value; }
         }
 
-        public event EventHandler<LongPressEventArgs> LongPressed;
+        public event EventHandler<LongPressEventArgs> LongPressed { add { gestureHandler.LongPressed += value; } remove { gestureHandler.LongPressed -= value; } }
 
         public static readonly BindableProperty LongPressedCommandProperty = BindableProperty.Create(
             "LongPressedCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand LongPressedCommand
         {
-            set { SetValue(LongPressedCommandProperty, value); }
+            set { gestureHandler.LongPressedCommand = value; }
         }
 
         public static readonly BindableProperty LongPressedCommandParameterProperty = BindableProperty.Create(
@@ -143,17 +148,17 @@ namespace CALVINEX.Gestures
 
         public object LongPressedCommandParameter
         {
-            set { SetValue(LongPressedCommandParameterProperty, value); }
+            set { gestureHandler.LongPressedCommandParameter = value; }
         }
 
-        public event EventHandler<PinchEventArgs> Pinching;
+        public event EventHandler<PinchEventArgs> Pinching { add { gestureHandler.Pinching += value; } remove { gestureHandler.Pinching -= value; } }
 
         public static readonly BindableProperty PinchingCommandProperty = BindableProperty.Create(
             "PinchingCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand PinchingCommand
         {
-            set { SetValue(PinchingCommandProperty, value); }
+            set { gestureHandler.PinchingCommand = value; }
         }
 
         public static readonly BindableProperty PinchingCommandParameterProperty = BindableProperty.Create(
@@ -161,18 +166,18 @@ namespace CALVINEX.Gestures
 
         public object PinchingCommandParameter
         {
-            set { SetValue(PinchingCommandParameterProperty, value); }
+            set { gestureHandler.PinchingCommandParameter = value; }
         }
 
 
-        public event EventHandler<PinchEventArgs> Pinched;
+        public event EventHandler<PinchEventArgs> Pinched { add { gestureHandler.Pinched += value; } remove { gestureHandler.Pinched -= value; } }
 
         public static readonly BindableProperty PinchedCommandProperty = BindableProperty.Create(
             "PinchedCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand PinchedCommand
         {
-            set { SetValue(PinchedCommandProperty, value); }
+            set { gestureHandler.PinchedCommand = value; }
         }
 
         public static readonly BindableProperty PinchedCommandParameterProperty = BindableProperty.Create(
@@ -180,18 +185,18 @@ namespace CALVINEX.Gestures
 
         public object PinchedCommandParameter
         {
-            set { SetValue(PinchedCommandParameterProperty, value); }
+            set { gestureHandler.PinchedCommandParameter = value; }
         }
 
 
-        public event EventHandler<PanEventArgs> Panning;
+        public event EventHandler<PanEventArgs> Panning { add { gestureHandler.Panning += value; } remove { gestureHandler.Panning -= value; } }
 
         public static readonly BindableProperty PanningCommandProperty = BindableProperty.Create(
             "PanningCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand PanningCommand
         {
-            set { SetValue(PanningCommandProperty, value); }
+            set { gestureHandler.PanningCommand = value; }
         }
 
         public static readonly BindableProperty PanningCommandParameterProperty = BindableProperty.Create(
@@ -199,18 +204,18 @@ namespace CALVINEX.Gestures
 
         public object PanningCommandParameter
         {
-            set { SetValue(PanningCommandParameterProperty, value); }
+            set { gestureHandler.PanningCommandParameter = value; }
         }
 
 
-        public event EventHandler<PanEventArgs> Panned;
+        public event EventHandler<PanEventArgs> Panned { add { gestureHandler.Panned += value; } remove { gestureHandler.Panned -= value; } }
 
         public static readonly BindableProperty PannedCommandProperty = BindableProperty.Create(
             "PannedCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand PannedCommand
         {
-            set { SetValue(PannedCommandProperty, value); }
+            set { gestureHandler.PannedCommand = value; }
         }
 
         public static readonly BindableProperty PannedCommandParameterProperty = BindableProperty.Create(
@@ -218,18 +223,18 @@ namespace CALVINEX.Gestures
 
         public object PannedCommandParameter
         {
-            set { SetValue(PannedCommandParameterProperty, value); }
+            set { gestureHandler.PannedCommandParameter = value; }
         }
 
 
-        public event EventHandler<SwipeEventArgs> Swiped;
+        public event EventHandler<SwipeEventArgs> Swiped { add { gestureHandler.Swiped += value; } remove { gestureHandler.Swiped -= value; } }
 
         public static readonly BindableProperty SwipedCommandProperty = BindableProperty.Create(
             "SwipedCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand SwipedCommand
         {
-            set { SetValue(SwipedCommandProperty, value); }
+            set { gestureHandler.SwipedCommand = value; }
         }
 
         public static readonly BindableProperty SwipedCommandParameterProperty = BindableProperty.Create(
@@ -237,18 +242,18 @@ namespace CALVINEX.Gestures
 
         public object SwipedCommandParameter
         {
-            set { SetValue(SwipedCommandParameterProperty, value); }
+            set { gestureHandler.SwipedCommandParameter = value; }
         }
 
 
-        public event EventHandler<RotateEventArgs> Rotating;
+        public event EventHandler<RotateEventArgs> Rotating { add { gestureHandler.Rotating += value; } remove { gestureHandler.Rotating -= value; } }
 
         public static readonly BindableProperty RotatingCommandProperty = BindableProperty.Create(
             "RotatingCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand RotatingCommand
         {
-            set { SetValue(RotatingCommandProperty, value); }
+            set { gestureHandler.RotatingCommand = value; }
         }
 
         public static readonly BindableProperty RotatingCommandParameterProperty = BindableProperty.Create(
@@ -256,18 +261,18 @@ namespace CALVINEX.Gestures
 
         public object RotatingCommandParameter
         {
-            set { SetValue(RotatingCommandParameterProperty, value); }
+            set { gestureHandler.RotatingCommandParameter = value; }
         }
 
 
-        public event EventHandler<RotateEventArgs> Rotated;
+        public event EventHandler<RotateEventArgs> Rotated { add { gestureHandler.Rotated += value; } remove { gestureHandler.Rotated -= value; } }
 
         public static readonly BindableProperty RotatedCommandProperty = BindableProperty.Create(
             "RotatedCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand RotatedCommand
         {
-            set { SetValue(RotatedCommandProperty, value); }
+            set { gestureHandler.RotatedCommand = value; }
         }
 
         public static readonly BindableProperty RotatedCommandParameterProperty = BindableProperty.Create(
@@ -275,17 +280,17 @@ namespace CALVINEX.Gestures
 
         public object RotatedCommandParameter
         {
-            set { SetValue(RotatedCommandParameterProperty, value); }
+            set { gestureHandler.RotatedCommandParameter = value; }
         }
 
-        public event EventHandler<MouseEventArgs> MouseEntered;
+        public event EventHandler<MouseEventArgs> MouseEntered { add { gestureHandler.MouseEntered += value; } remove { gestureHandler.MouseEntered -= value; } }
 
         public static readonly BindableProperty MouseEnteredCommandProperty = BindableProperty.Create(
             "MouseEnteredCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand MouseEnteredCommand
         {
-            set { SetValue(MouseEnteredCommandProperty, value); }
+            set { gestureHandler.MouseEnteredCommand = value; }
         }
 
         public static readonly BindableProperty MouseEnteredCommandParameterProperty = BindableProperty.Create(
@@ -293,17 +298,17 @@ namespace CALVINEX.Gestures
 
         public object MouseEnteredCommandParameter
         {
-            set { SetValue(MouseEnteredCommandParameterProperty, value); }
+            set { gestureHandler.MouseEnteredCommandParameter = value; }
         }
 
-        public event EventHandler<MouseEventArgs> MouseMoved;
+        public event EventHandler<MouseEventArgs> MouseMoved { add { gestureHandler.MouseMoved += value; } remove { gestureHandler.MouseMoved -= value; } }
 
         public static readonly BindableProperty MouseMovedCommandProperty = BindableProperty.Create(
             "MouseMovedCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand MouseMovedCommand
         {
-            set { SetValue(MouseMovedCommandProperty, value); }
+            set { gestureHandler.MouseMovedCommand = value; }
         }
 
         public static readonly BindableProperty MouseMovedCommandParameterProperty = BindableProperty.Create(
@@ -311,17 +316,17 @@ namespace CALVINEX.Gestures
 
         public object MouseMovedCommandParameter
         {
-            set { SetValue(MouseMovedCommandParameterProperty, value); }
+            set { gestureHandler.MouseMovedCommandParameter = value; }
         }
 
-        public event EventHandler<MouseEventArgs> MouseExited;
+        public event EventHandler<MouseEventArgs> MouseExited { add { gestureHandler.MouseExited += value; } remove { gestureHandler.MouseExited -= value; } }
 
         public static readonly BindableProperty MouseExitedCommandProperty = BindableProperty.Create(
             "MouseExitedCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand MouseExitedCommand
         {
-            set { SetValue(MouseExitedCommandProperty, value); }
+            set { gestureHandler.MouseExitedCommand = value; }
         }
 
         public static readonly BindableProperty MouseExitedCommandParameterProperty = BindableProperty.Create(
@@ -329,17 +334,17 @@ namespace CALVINEX.Gestures
 
         public object MouseExitedCommandParameter
         {
-            set { SetValue(MouseExitedCommandParameterProperty, value); }
+            set { gestureHandler.MouseExitedCommandParameter = value; }
         }
 
-        public event EventHandler<ScrollWheelEventArgs> ScrollWheelChanged;
+        public event EventHandler<ScrollWheelEventArgs> ScrollWheelChanged { add { gestureHandler.ScrollWheelChanged += value; } remove { gestureHandler.ScrollWheelChanged -= value; } }
 
         public static readonly BindableProperty ScrollWheelChangedCommandProperty = BindableProperty.Create(
             "ScrollWheelChangedCommand", typeof(ICommand), typeof(Frame), null);
 
         public ICommand ScrollWheelChangedCommand
         {
-            set { SetValue(ScrollWheelChangedCommandProperty, value); }
+            set { gestureHandler.ScrollWheelChangedCommand = value; }
         }
 
         public static readonly BindableProperty ScrollWheelChangedCommandParameterProperty = BindableProperty.Create(
@@ -347,7 +352,7 @@ namespace CALVINEX.Gestures
 
         public object ScrollWheelChangedCommandParameter
         {
-            set { SetValue(ScrollWheelChangedCommandParameterProperty, value); }
+            set { gestureHandler.ScrollWheelChangedCommandParameter = value; }
         }
 
     }

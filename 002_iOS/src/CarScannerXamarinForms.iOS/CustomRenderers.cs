@@ -2,6 +2,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 using UIKit;
 
+[assembly: ExportRenderer(typeof(DatePicker), typeof(CarScannerXamarinForms.iOS.CustomRenderers.FixDatePickerRenderer))]
 namespace CarScannerXamarinForms.iOS.CustomRenderers
 {
     class FixDatePickerRenderer : DatePickerRenderer

@@ -4,6 +4,7 @@ using Xamarin.Forms.Platform.iOS;
 using Xamarin.Essentials;
 using UIKit;
 
+[assembly: ExportRenderer(typeof(ContentPage), typeof(CarScannerXamarinForms.iOS.CustomRenderers.PageRenderer))]
 namespace CarScannerXamarinForms.iOS.CustomRenderers
 {
     public class PageRenderer : Xamarin.Forms.Platform.iOS.PageRenderer

@@ -4,5 +4,6 @@ namespace CarScannerXamarinForms
 {
     public class MyShell : Shell
     {
+        public int BarHeight { get; set; }
     }
 }

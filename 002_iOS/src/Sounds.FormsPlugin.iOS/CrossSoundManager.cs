@@ -19,14 +19,15 @@ namespace Sounds.FormsPlugin.iOS
         /// Should be used for explicity setup such as dependency injection.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void Init() { }
+        public static void Init() { IsInitialized = true; }
 
         /// <summary>
         /// Gets if the DependencyService has already been initialized.
         /// </summary>
         public static bool IsInitialized { 
+            get { return initialized; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { initialized = value; }
         }
 
         /// <summary>
@@ -35,10 +36,10 @@ namespace Sounds.FormsPlugin.iOS
         public static ISoundManager Current
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get;
+            get { return Implementation.Value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static CrossSoundManager() { }
+        static CrossSoundManager() { Implementation = new Lazy<ISoundManager>(() => new SoundsImplementation(), System.Threading.LazyThreadSafetyMode.PublicationOnly); }
     }
 }

@@ -26,12 +26,19 @@ namespace Sounds.FormsPlugin.iOS
 
         string filename;
 
+        EventHandler finishedPlaying;
+
         // Used for local files
         public AVAudioPlayer AudioPlayer
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                if (ca != null)
+                    ca.FinishedPlaying -= Player_FinishedPlaying;
+                ca = value;
+                if (ca != null)
+                    ca.FinishedPlaying += Player_FinishedPlaying;
             }
         }
 
@@ -41,6 +48,7 @@ namespace Sounds.FormsPlugin.iOS
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                cb = value;
             }
         }
 
@@ -49,17 +57,20 @@ namespace Sounds.FormsPlugin.iOS
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                cc = value;
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SoundsImplementation()
         {
+            sounds_dir = System.IO.Path.Combine(AppContext.BaseDirectory, "Sounds");
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Player_FinishedPlaying(object sender, AVStatusEventArgs e)
         {
+            finishedPlaying?.Invoke(this, EventArgs.Empty);
         }
 
         public event EventHandler FinishedPlaying
@@ -67,10 +78,12 @@ namespace Sounds.FormsPlugin.iOS
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             add
             {
+                finishedPlaying += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             remove
             {
+                finishedPlaying -= value;
             }
         }
 
@@ -79,19 +92,38 @@ namespace Sounds.FormsPlugin.iOS
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                filename = value;
+                IsWebFile = filename.StartsWith("http://") || filename.StartsWith("https://");
+                PrepareAudioSession();
+                if (cc)
+                {
+                    WebAudioPlayer = new AVPlayer(new NSUrl(filename));
+                    cb.Play();
+                    return;
+                }
+                filePath = System.IO.Path.Combine(sounds_dir, filename);
+                AudioPlayer = AVAudioPlayer.FromUrl(NSUrl.FromFilename(filePath), out Error);
+                ca?.Play();
             }
         }
 
         public bool IsPlaying
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get;
+            get { return cc ? cb != null && cb.Rate > 0 : ca != null && ca.Playing; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void PrepareAudioSession() { }
+        private void PrepareAudioSession()
+        {
+            AVAudioSession.SharedInstance().SetCategory(AVAudioSessionCategory.Playback);
+            SetAudioSessionStepActive();
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SetAudioSessionStepActive() { }        
+        private void SetAudioSessionStepActive()
+        {
+            AVAudioSession.SharedInstance().SetActive(true);
+        }        
     }
 }

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Foundation;
 using ExternalAccessory;
 using System.Collections.Concurrent;
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.OBD2.MFIBluetoothConnection))]
 namespace CarScannerXamarinForms.iOS.OBD2
 {
     public class MFIBluetoothConnection : IBluetoothConnection, IOBDConnection, IDisposable
@@ -171,7 +172,7 @@ namespace CarScannerXamarinForms.iOS.OBD2
                                     o.Schedule(NSRunLoop.Main, NSRunLoop.NSDefaultRunLoopMode);
 
 
-                                    var i = eaSession.InputStream;
+                                    var i = inStream = eaSession.InputStream;
 
                                     if (i != null)
                                     {

@@ -5,11 +5,10 @@ using ExternalAccessory;
 using CarScannerXamarinForms.Bluetooth2;
 using Plugin.BLE;
 using Plugin.BLE.Abstractions.Contracts;
-using Plugin.BLE.Abstractions.Exceptions;
-using CarScannerXamarinForms.OBD2.Protocol.Elm327;
 using Plugin.BLE.Abstractions.EventArgs;
 using UIKit;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.OBD2.MFIDevicesManager))]
 namespace CarScannerXamarinForms.iOS.OBD2
 {
 	public partial class MFIDevicesManager : IBluetooth2Manager, IDisposable

@@ -6,6 +6,7 @@ using UIKit;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportRenderer(typeof(AdMobView), typeof(CarScannerXamarinForms.iOS.AdMobRenderer))]
 namespace CarScannerXamarinForms.iOS
 {
     public class AdMobRenderer : ViewRenderer
@@ -21,7 +22,7 @@ namespace CarScannerXamarinForms.iOS
             CarScannerXamarinForms.Common.IUMPConsent consent = DependencyService.Get<CarScannerXamarinForms.Common.IUMPConsent>();
             AppTrackingTransparency.ATTrackingManager.RequestTrackingAuthorization(async (status) =>
                  {
-                     CarScannerXamarinForms.Common.MobileAds.RequestConfiguration requestConfiguration = new Common.MobileAds.RequestConfiguration()
+                     CarScannerXamarinForms.Common.MobileAds.RequestConfiguration requestConfiguration = new CarScannerXamarinForms.Common.MobileAds.RequestConfiguration()
                      {
                          underAge = null,
                          tagForChildrenDirectedTreatment = null,
@@ -36,8 +37,6 @@ namespace CarScannerXamarinForms.iOS
                      {
                          if (Element != null)
                          {
-                             var view = Xamarin.Forms.Platform.iOS.Platform.CreateRenderer(this.Element);
-
                              adViewRef = (AdMobView)Element;
 
                              adView = new BannerView(AdSizeCons.Banner)

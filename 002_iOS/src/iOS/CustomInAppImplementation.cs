@@ -10,6 +10,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.CustomInAppImplementation))]
 namespace CarScannerXamarinForms.iOS
 {
     public class CustomInAppImplementation : SKProductsRequestDelegate, ICustomInAppManager, IDisposable
@@ -108,10 +109,12 @@ namespace CarScannerXamarinForms.iOS
 
         public void Purchase(string productID)
         {
+            SKPaymentQueue.DefaultQueue.AddPayment(SKPayment.CreateFrom(productID));
         }
 
         public void Restore()
         {
+            SKPaymentQueue.DefaultQueue.RestoreCompletedTransactions();
         }
 
         public override void RequestFailed(SKRequest request, NSError error)

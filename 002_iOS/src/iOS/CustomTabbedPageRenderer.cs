@@ -3,6 +3,7 @@ using Xamarin.Forms.Platform.iOS;
 using CarScannerXamarinForms.iOS;
 using UIKit;
 
+[assembly: ExportRenderer(typeof(TabbedPage), typeof(CustomTabbedPageRenderer))]
 namespace CarScannerXamarinForms.iOS
 {
     public class CustomTabbedPageRenderer : TabbedRenderer

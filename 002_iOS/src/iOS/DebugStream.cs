@@ -4,7 +4,6 @@ using Foundation;
 using UIKit;
 using Xamarin.Forms;
 using MessageUI;
-using UniformTypeIdentifiers;
 
 [assembly: Dependency(typeof(DebugStream))]
 namespace CarScannerXamarinForms.iOS
@@ -14,20 +13,54 @@ namespace CarScannerXamarinForms.iOS
         System.IO.Stream stream;
         object l = new object();
 
+        static string FilePath => System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments, System.Environment.SpecialFolderOption.Create), "debug.log");
+
+        System.IO.Stream Stream
+        {
+            get
+            {
+                if (stream == null)
+                {
+                    stream = new System.IO.FileStream(FilePath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
+                    stream.Seek(0, System.IO.SeekOrigin.End);
+                }
+                return stream;
+            }
+        }
+
         public void WriteByte(byte b)
         {
+            lock (l)
+            {
+                Stream.WriteByte(b);
+                stream.Flush();
+            }
         }
 
         public void Write(byte[] data)
         {
+            lock (l)
+            {
+                Stream.Write(data, 0, data.Length);
+                stream.Flush();
+            }
         }
 
         public void Close()
         {
+            lock (l)
+            {
+                stream?.Close();
+                stream = null;
+            }
         }
 
         public void Clear()
         {
+            lock (l)
+            {
+                Stream.SetLength(0);
+            }
         }
     }
 }

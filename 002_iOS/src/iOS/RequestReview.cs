@@ -2,6 +2,7 @@ using CarScannerXamarinForms.iOS;
 using Foundation;
 using UIKit;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.RequestReview))]
 namespace CarScannerXamarinForms.iOS
 {
     public class RequestReview : IRequestReview

@@ -1,6 +1,7 @@
 using CarScannerXamarinForms.Common;
 using UIKit;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.ScreenKeeper))]
 namespace CarScannerXamarinForms.iOS
 {
     public class ScreenKeeper : IScreenKeeper

@@ -5,6 +5,7 @@ using Xamarin.Forms;
 using UIKit;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.StatusBarImplementation))]
 namespace CarScannerXamarinForms.iOS
 {
     public class StatusBarImplementation : IStatusBar

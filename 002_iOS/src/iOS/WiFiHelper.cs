@@ -4,9 +4,9 @@ using CarScannerXamarinForms.Common;
 using CoreLocation;
 using Foundation;
 using NetworkExtension;
-using UserNotifications;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.WiFiHelper))]
 namespace CarScannerXamarinForms.iOS
 {
     public class WiFiHelper : IWiFiHelper
@@ -36,12 +36,12 @@ namespace CarScannerXamarinForms.iOS
             {
                 if (error.Code == (long)NEHotspotConfigurationError.AlreadyAssociated)
                 {
-                    Application.Current.MainPage.DisplayAlert("Information", $"WiFi has already been connected", AppResources.Ok);
+                    Xamarin.Forms.Application.Current.MainPage.DisplayAlert("Information", $"WiFi has already been connected", AppResources.Ok);
                     return true;
                 }
                 else if (error.Code == (long)NEHotspotConfigurationError.InvalidSsid)
                 {
-                    Application.Current.MainPage.DisplayAlert(AppResources.Error, $"The SSID {ssid} is invalid", AppResources.Ok);
+                    Xamarin.Forms.Application.Current.MainPage.DisplayAlert(AppResources.Error, $"The SSID {ssid} is invalid", AppResources.Ok);
                     return false;
                 }
                 if (error.Code == (long)NEHotspotConfigurationError.UserDenied)

@@ -1,6 +1,7 @@
 using CarScannerXamarinForms.Common;
 using Foundation;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.iCloudKeyValue))]
 namespace CarScannerXamarinForms.iOS
 {
     public class iCloudKeyValue : IKeyPairStorage

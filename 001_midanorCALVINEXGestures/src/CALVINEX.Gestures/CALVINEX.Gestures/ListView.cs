@@ -618,11 +618,13 @@ namespace CALVINEX.Gestures
         public ListView()
             : base()
         {
+            gestureHandler = new GestureHandler(this);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ListView (ListViewCachingStrategy cachingStrategy)
             : base(cachingStrategy)
         {
+            gestureHandler = new GestureHandler(this);
         }
 
         private readonly HashSet<Cell> cellsToDispose = new HashSet<Cell>();

@@ -7,114 +7,114 @@ namespace CALVINEX.Gestures
 	public class SwitchCell : global::Xamarin.Forms.SwitchCell, IGestureAwareControl
 	{
 		private GestureHandler gestureHandler;
-		public GestureHandler GestureHandler { get; }
+		public GestureHandler GestureHandler => gestureHandler ?? (gestureHandler = new GestureHandler(this));
 
-		public event EventHandler<DownUpEventArgs> Down = null;
-		public static readonly BindableProperty DownCommandProperty = null;
-		public ICommand DownCommand { set { } }
-		public static readonly BindableProperty DownCommandParameterProperty = null;
-		public object DownCommandParameter { set { } }
+		public event EventHandler<DownUpEventArgs> Down { add { GestureHandler.Down += value; } remove { GestureHandler.Down -= value; } }
+		public static readonly BindableProperty DownCommandProperty = GestureHandler.DownCommandProperty;
+		public ICommand DownCommand { set { GestureHandler.DownCommand = value; } }
+		public static readonly BindableProperty DownCommandParameterProperty = GestureHandler.DownCommandParameterProperty;
+		public object DownCommandParameter { set { GestureHandler.DownCommandParameter = value; } }
 
-		public event EventHandler<DownUpEventArgs> Up = null;
-		public static readonly BindableProperty UpCommandProperty = null;
-		public ICommand UpCommand { set { } }
-		public static readonly BindableProperty UpCommandParameterProperty = null;
-		public object UpCommandParameter { set { } }
+		public event EventHandler<DownUpEventArgs> Up { add { GestureHandler.Up += value; } remove { GestureHandler.Up -= value; } }
+		public static readonly BindableProperty UpCommandProperty = GestureHandler.UpCommandProperty;
+		public ICommand UpCommand { set { GestureHandler.UpCommand = value; } }
+		public static readonly BindableProperty UpCommandParameterProperty = GestureHandler.UpCommandParameterProperty;
+		public object UpCommandParameter { set { GestureHandler.UpCommandParameter = value; } }
 
-		public event EventHandler<TapEventArgs> Tapping = null;
-		public static readonly BindableProperty TappingCommandProperty = null;
-		public ICommand TappingCommand { set { } }
-		public static readonly BindableProperty TappingCommandParameterProperty = null;
-		public object TappingCommandParameter { set { } }
+		public event EventHandler<TapEventArgs> Tapping { add { GestureHandler.Tapping += value; } remove { GestureHandler.Tapping -= value; } }
+		public static readonly BindableProperty TappingCommandProperty = GestureHandler.TappingCommandProperty;
+		public ICommand TappingCommand { set { GestureHandler.TappingCommand = value; } }
+		public static readonly BindableProperty TappingCommandParameterProperty = GestureHandler.TappingCommandParameterProperty;
+		public object TappingCommandParameter { set { GestureHandler.TappingCommandParameter = value; } }
 
-		public event EventHandler<TapEventArgs> Tapped = null;
-		public static readonly BindableProperty TappedCommandProperty = null;
-		public ICommand TappedCommand { set { } }
-		public static readonly BindableProperty TappedCommandParameterProperty = null;
-		public object TappedCommandParameter { set { } }
+		public event EventHandler<TapEventArgs> Tapped { add { GestureHandler.Tapped += value; } remove { GestureHandler.Tapped -= value; } }
+		public static readonly BindableProperty TappedCommandProperty = GestureHandler.TappedCommandProperty;
+		public ICommand TappedCommand { set { GestureHandler.TappedCommand = value; } }
+		public static readonly BindableProperty TappedCommandParameterProperty = GestureHandler.TappedCommandParameterProperty;
+		public object TappedCommandParameter { set { GestureHandler.TappedCommandParameter = value; } }
 
-		public event EventHandler<TapEventArgs> DoubleTapped = null;
-		public static readonly BindableProperty DoubleTappedCommandProperty = null;
-		public ICommand DoubleTappedCommand { set { } }
-        public static readonly BindableProperty DoubleTappedCommandParameterProperty = null;
-		public object DoubleTappedCommandParameter { set { } }
+		public event EventHandler<TapEventArgs> DoubleTapped { add { GestureHandler.DoubleTapped += value; } remove { GestureHandler.DoubleTapped -= value; } }
+		public static readonly BindableProperty DoubleTappedCommandProperty = GestureHandler.DoubleTappedCommandProperty;
+		public ICommand DoubleTappedCommand { set { GestureHandler.DoubleTappedCommand = value; } }
+        public static readonly BindableProperty DoubleTappedCommandParameterProperty = GestureHandler.DoubleTappedCommandParameterProperty;
+		public object DoubleTappedCommandParameter { set { GestureHandler.DoubleTappedCommandParameter = value; } }
 
-		public event EventHandler<LongPressEventArgs> LongPressing = null;
-		public static readonly BindableProperty LongPressingCommandProperty = null;
-		public ICommand LongPressingCommand { set { } }
-		public static readonly BindableProperty LongPressingCommandParameterProperty = null;
-		public object LongPressingCommandParameter { set { } }
+		public event EventHandler<LongPressEventArgs> LongPressing { add { GestureHandler.LongPressing += value; } remove { GestureHandler.LongPressing -= value; } }
+		public static readonly BindableProperty LongPressingCommandProperty = GestureHandler.LongPressingCommandProperty;
+		public ICommand LongPressingCommand { set { GestureHandler.LongPressingCommand = value; } }
+		public static readonly BindableProperty LongPressingCommandParameterProperty = GestureHandler.LongPressingCommandParameterProperty;
+		public object LongPressingCommandParameter { set { GestureHandler.LongPressingCommandParameter = value; } }
 
-		public event EventHandler<LongPressEventArgs> LongPressed = null;
-		public static readonly BindableProperty LongPressedCommandProperty = null;
-		public ICommand LongPressedCommand { set { } }
-		public static readonly BindableProperty LongPressedCommandParameterProperty = null;
-		public object LongPressedCommandParameter { set { } }
+		public event EventHandler<LongPressEventArgs> LongPressed { add { GestureHandler.LongPressed += value; } remove { GestureHandler.LongPressed -= value; } }
+		public static readonly BindableProperty LongPressedCommandProperty = GestureHandler.LongPressedCommandProperty;
+		public ICommand LongPressedCommand { set { GestureHandler.LongPressedCommand = value; } }
+		public static readonly BindableProperty LongPressedCommandParameterProperty = GestureHandler.LongPressedCommandParameterProperty;
+		public object LongPressedCommandParameter { set { GestureHandler.LongPressedCommandParameter = value; } }
 
-		public event EventHandler<PinchEventArgs> Pinching = null;
-		public static readonly BindableProperty PinchingCommandProperty = null;
-		public ICommand PinchingCommand { set { } }
-		public static readonly BindableProperty PinchingCommandParameterProperty = null;
-		public object PinchingCommandParameter { set { } }
+		public event EventHandler<PinchEventArgs> Pinching { add { GestureHandler.Pinching += value; } remove { GestureHandler.Pinching -= value; } }
+		public static readonly BindableProperty PinchingCommandProperty = GestureHandler.PinchingCommandProperty;
+		public ICommand PinchingCommand { set { GestureHandler.PinchingCommand = value; } }
+		public static readonly BindableProperty PinchingCommandParameterProperty = GestureHandler.PinchingCommandParameterProperty;
+		public object PinchingCommandParameter { set { GestureHandler.PinchingCommandParameter = value; } }
 
-		public event EventHandler<PinchEventArgs> Pinched = null;
-		public static readonly BindableProperty PinchedCommandProperty = null;
-		public ICommand PinchedCommand { set { } }
-		public static readonly BindableProperty PinchedCommandParameterProperty = null;
-		public object PinchedCommandParameter { set { } }
+		public event EventHandler<PinchEventArgs> Pinched { add { GestureHandler.Pinched += value; } remove { GestureHandler.Pinched -= value; } }
+		public static readonly BindableProperty PinchedCommandProperty = GestureHandler.PinchedCommandProperty;
+		public ICommand PinchedCommand { set { GestureHandler.PinchedCommand = value; } }
+		public static readonly BindableProperty PinchedCommandParameterProperty = GestureHandler.PinchedCommandParameterProperty;
+		public object PinchedCommandParameter { set { GestureHandler.PinchedCommandParameter = value; } }
 
-		public event EventHandler<PanEventArgs> Panning = null;
-		public static readonly BindableProperty PanningCommandProperty = null;
-		public ICommand PanningCommand { set { } }
-		public static readonly BindableProperty PanningCommandParameterProperty = null;
-		public object PanningCommandParameter { set { } }
+		public event EventHandler<PanEventArgs> Panning { add { GestureHandler.Panning += value; } remove { GestureHandler.Panning -= value; } }
+		public static readonly BindableProperty PanningCommandProperty = GestureHandler.PanningCommandProperty;
+		public ICommand PanningCommand { set { GestureHandler.PanningCommand = value; } }
+		public static readonly BindableProperty PanningCommandParameterProperty = GestureHandler.PanningCommandParameterProperty;
+		public object PanningCommandParameter { set { GestureHandler.PanningCommandParameter = value; } }
 
-		public event EventHandler<PanEventArgs> Panned = null;
-		public static readonly BindableProperty PannedCommandProperty = null;
-		public ICommand PannedCommand { set { } }
-		public static readonly BindableProperty PannedCommandParameterProperty = null;
-		public object PannedCommandParameter { set { } }
+		public event EventHandler<PanEventArgs> Panned { add { GestureHandler.Panned += value; } remove { GestureHandler.Panned -= value; } }
+		public static readonly BindableProperty PannedCommandProperty = GestureHandler.PannedCommandProperty;
+		public ICommand PannedCommand { set { GestureHandler.PannedCommand = value; } }
+		public static readonly BindableProperty PannedCommandParameterProperty = GestureHandler.PannedCommandParameterProperty;
+		public object PannedCommandParameter { set { GestureHandler.PannedCommandParameter = value; } }
 
-		public event EventHandler<SwipeEventArgs> Swiped = null;
-		public static readonly BindableProperty SwipedCommandProperty = null;
-		public ICommand SwipedCommand { set { } }
-		public static readonly BindableProperty SwipedCommandParameterProperty = null;
-		public object SwipedCommandParameter { set { } }
+		public event EventHandler<SwipeEventArgs> Swiped { add { GestureHandler.Swiped += value; } remove { GestureHandler.Swiped -= value; } }
+		public static readonly BindableProperty SwipedCommandProperty = GestureHandler.SwipedCommandProperty;
+		public ICommand SwipedCommand { set { GestureHandler.SwipedCommand = value; } }
+		public static readonly BindableProperty SwipedCommandParameterProperty = GestureHandler.SwipedCommandParameterProperty;
+		public object SwipedCommandParameter { set { GestureHandler.SwipedCommandParameter = value; } }
 
-		public event EventHandler<RotateEventArgs> Rotating = null;
-		public static readonly BindableProperty RotatingCommandProperty = null;
-		public ICommand RotatingCommand { set { } }
-		public static readonly BindableProperty RotatingCommandParameterProperty = null;
-		public object RotatingCommandParameter { set { } }
+		public event EventHandler<RotateEventArgs> Rotating { add { GestureHandler.Rotating += value; } remove { GestureHandler.Rotating -= value; } }
+		public static readonly BindableProperty RotatingCommandProperty = GestureHandler.RotatingCommandProperty;
+		public ICommand RotatingCommand { set { GestureHandler.RotatingCommand = value; } }
+		public static readonly BindableProperty RotatingCommandParameterProperty = GestureHandler.RotatingCommandParameterProperty;
+		public object RotatingCommandParameter { set { GestureHandler.RotatingCommandParameter = value; } }
 
-		public event EventHandler<RotateEventArgs> Rotated = null;
-		public static readonly BindableProperty RotatedCommandProperty = null;
-		public ICommand RotatedCommand { set { } }
-		public static readonly BindableProperty RotatedCommandParameterProperty = null;
-		public object RotatedCommandParameter { set { } }
+		public event EventHandler<RotateEventArgs> Rotated { add { GestureHandler.Rotated += value; } remove { GestureHandler.Rotated -= value; } }
+		public static readonly BindableProperty RotatedCommandProperty = GestureHandler.RotatedCommandProperty;
+		public ICommand RotatedCommand { set { GestureHandler.RotatedCommand = value; } }
+		public static readonly BindableProperty RotatedCommandParameterProperty = GestureHandler.RotatedCommandParameterProperty;
+		public object RotatedCommandParameter { set { GestureHandler.RotatedCommandParameter = value; } }
 
-		public event EventHandler<MouseEventArgs> MouseEntered = null;
-		public static readonly BindableProperty MouseEnteredCommandProperty = null;
-		public ICommand MouseEnteredCommand { set { } }
-		public static readonly BindableProperty MouseEnteredCommandParameterProperty = null;
-		public object MouseEnteredCommandParameter { set { } }
+		public event EventHandler<MouseEventArgs> MouseEntered { add { GestureHandler.MouseEntered += value; } remove { GestureHandler.MouseEntered -= value; } }
+		public static readonly BindableProperty MouseEnteredCommandProperty = GestureHandler.MouseEnteredCommandProperty;
+		public ICommand MouseEnteredCommand { set { GestureHandler.MouseEnteredCommand = value; } }
+		public static readonly BindableProperty MouseEnteredCommandParameterProperty = GestureHandler.MouseEnteredCommandParameterProperty;
+		public object MouseEnteredCommandParameter { set { GestureHandler.MouseEnteredCommandParameter = value; } }
 
-		public event EventHandler<MouseEventArgs> MouseMoved = null;
-		public static readonly BindableProperty MouseMovedCommandProperty = null;
-		public ICommand MouseMovedCommand { set { } }
-		public static readonly BindableProperty MouseMovedCommandParameterProperty = null;
-		public object MouseMovedCommandParameter { set { } }
+		public event EventHandler<MouseEventArgs> MouseMoved { add { GestureHandler.MouseMoved += value; } remove { GestureHandler.MouseMoved -= value; } }
+		public static readonly BindableProperty MouseMovedCommandProperty = GestureHandler.MouseMovedCommandProperty;
+		public ICommand MouseMovedCommand { set { GestureHandler.MouseMovedCommand = value; } }
+		public static readonly BindableProperty MouseMovedCommandParameterProperty = GestureHandler.MouseMovedCommandParameterProperty;
+		public object MouseMovedCommandParameter { set { GestureHandler.MouseMovedCommandParameter = value; } }
 
-		public event EventHandler<MouseEventArgs> MouseExited = null;
-		public static readonly BindableProperty MouseExitedCommandProperty = null;
-		public ICommand MouseExitedCommand { set { } }
-		public static readonly BindableProperty MouseExitedCommandParameterProperty = null;
-		public object MouseExitedCommandParameter { set { } }
+		public event EventHandler<MouseEventArgs> MouseExited { add { GestureHandler.MouseExited += value; } remove { GestureHandler.MouseExited -= value; } }
+		public static readonly BindableProperty MouseExitedCommandProperty = GestureHandler.MouseExitedCommandProperty;
+		public ICommand MouseExitedCommand { set { GestureHandler.MouseExitedCommand = value; } }
+		public static readonly BindableProperty MouseExitedCommandParameterProperty = GestureHandler.MouseExitedCommandParameterProperty;
+		public object MouseExitedCommandParameter { set { GestureHandler.MouseExitedCommandParameter = value; } }
 
-		public event EventHandler<ScrollWheelEventArgs> ScrollWheelChanged = null;
-		public static readonly BindableProperty ScrollWheelChangedCommandProperty = null;
-		public ICommand ScrollWheelChangedCommand { set { } }
-		public static readonly BindableProperty ScrollWheelChangedCommandParameterProperty = null;
-		public object ScrollWheelChangedCommandParameter { set { } }
+		public event EventHandler<ScrollWheelEventArgs> ScrollWheelChanged { add { GestureHandler.ScrollWheelChanged += value; } remove { GestureHandler.ScrollWheelChanged -= value; } }
+		public static readonly BindableProperty ScrollWheelChangedCommandProperty = GestureHandler.ScrollWheelChangedCommandProperty;
+		public ICommand ScrollWheelChangedCommand { set { GestureHandler.ScrollWheelChangedCommand = value; } }
+		public static readonly BindableProperty ScrollWheelChangedCommandParameterProperty = GestureHandler.ScrollWheelChangedCommandParameterProperty;
+		public object ScrollWheelChangedCommandParameter { set { GestureHandler.ScrollWheelChangedCommandParameter = value; } }
 	}
 }

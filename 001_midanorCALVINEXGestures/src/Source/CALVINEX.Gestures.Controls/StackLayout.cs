@@ -13,6 +13,11 @@ namespace CALVINEX.Gestures
             get { return gestureHandler; }
         }
 
+        public StackLayout()
+        {
+            gestureHandler = new GestureHandler(this);
+        }
+
         public event EventHandler<DownUpEventArgs> Down
         {
             add { gestureHandler.Down += value; }

@@ -1,8 +1,8 @@
 using CarScannerXamarinForms.Common;
 using Newtonsoft.Json;
-using Plugin.ShareFile;
 using System.IO;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.Common.JsonProxy))]
 namespace CarScannerXamarinForms.iOS.Common
 {
     public class JsonProxy : IJson

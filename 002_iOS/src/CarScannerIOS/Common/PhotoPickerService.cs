@@ -4,6 +4,7 @@ using Foundation;
 using UIKit;
 using CarScannerXamarinForms.Common;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.Common.PhotoPickerService))]
 namespace CarScannerXamarinForms.iOS.Common
 {
     public class PhotoPickerService : IPhotoPickerService

@@ -1,10 +1,12 @@
 using System;
+using System.Threading.Tasks;
 using Foundation;
 using CarScannerXamarinForms.Common;
 using CarScannerXamarinForms.OBD2;
 using Google.MobileAds;
 using Google.UserMessagingPlatform;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.Common.UmpSdkConsent))]
 namespace CarScannerXamarinForms.iOS.Common
 {
     public class UmpSdkConsent : IUMPConsent
@@ -53,6 +55,31 @@ namespace CarScannerXamarinForms.iOS.Common
                     }
                 }
             );
+        }
+
+        public Task ValidateConsent(bool forceDisplay, Action<string> onError, CarScannerXamarinForms.Common.MobileAds.RequestConfiguration requestConfiguration)
+        {
+            var completion = new TaskCompletionSource<bool>();
+            var parameters = new RequestParameters { TagForUnderAgeOfConsent = requestConfiguration.underAge == true };
+            ConsentInformation.SharedInstance.RequestConsentInfoUpdate(parameters,
+                (NSError error) =>
+                {
+                    if (error != null)
+                    {
+                        onError(error.LocalizedDescription);
+                    }
+                    else if (ConsentInformation.SharedInstance.ConsentStatus == ConsentStatus.Required || forceDisplay)
+                    {
+                        LoadAndDisplayForm();
+                    }
+                    else
+                    {
+                        UpdateCanDisplayAdsStatus();
+                    }
+                    completion.TrySetResult(true);
+                }
+            );
+            return completion.Task;
         }
 
         private void LoadAndDisplayForm()

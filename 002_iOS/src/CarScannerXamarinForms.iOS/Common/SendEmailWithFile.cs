@@ -8,6 +8,10 @@ namespace CarScannerXamarinForms.iOS.Common
 	{
 		public void SendEmail(string file)
 		{
+			var mailController = new MFMailComposeViewController();
+			mailController.AddAttachmentData(NSData.FromFile(file), "application/octet-stream", System.IO.Path.GetFileName(file));
+			mailController.Finished += (sender, e) => e.Controller.DismissViewController(true, null);
+			UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController.PresentViewController(mailController, true, null);
 		}
 	}
 }

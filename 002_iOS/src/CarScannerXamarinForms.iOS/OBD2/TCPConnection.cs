@@ -1,9 +1,9 @@
 using System;
 using Foundation;
-using CoreFoundation;
 using CarScannerXamarinForms.OBD2;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CarScannerXamarinForms.iOS.OBD2.TCPConnection))]
 namespace CarScannerXamarinForms.iOS.OBD2
 {
     public class TCPConnection : ITCPConnection, IOBDConnection

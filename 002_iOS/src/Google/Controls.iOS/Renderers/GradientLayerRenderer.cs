@@ -11,10 +11,14 @@ using UIKit;
 using Xamarin.Forms.Platform.iOS;
 using Xamarin.Forms.Essentials.Controls;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(GradientLayer), typeof(Controls.iOS.Renderers.GradientLayerRenderer))]
 namespace Controls.iOS.Renderers
 {
     public class GradientLayerRenderer : ViewRenderer<GradientLayer, UIView>
     {
+        [Export("layerClass")]
+        public static ObjCRuntime.Class LayerClass() => new ObjCRuntime.Class(typeof(CAGradientLayer));
+
         protected override void OnElementChanged(ElementChangedEventArgs<GradientLayer> e)
         {
             base.OnElementChanged(e);
@@ -153,7 +157,7 @@ namespace Controls.iOS.Renderers
                 var gradLineLenSqr = (System.Math.Pow(gradLineDeltaX, 2) + System.Math.Pow(gradLineDeltaY, 2));
                 if (gradLineLenSqr == 0f)
                     gradLineLenSqr = -1;
-                var gradLineDotProd = (gradLineStart.X * gradLineEnd.Y) - (gradLineEnd.X * gradLineStart.Y);
+                var gradLineDotProd = -((gradLineStart.X * gradLineDeltaX) + (gradLineStart.Y * gradLineDeltaY));
 
                 // Calculate the min and max gradient points
                 nfloat gradLineStartProj = 0f;
@@ -167,24 +171,24 @@ namespace Controls.iOS.Renderers
                 */
 
                 // Use the left upper corner
-                gradLineStartProj = ((-gradLineDeltaY * 0f) + (gradLineDeltaX * 0f) + gradLineDotProd) / (nfloat)System.Math.Sqrt(gradLineLenSqr);
+                gradLineStartProj = ((gradLineDeltaX * 0f) + (gradLineDeltaY * 0f) + gradLineDotProd) / (nfloat)System.Math.Sqrt(gradLineLenSqr);
 
                 // Use the right upper corner
-                var x1 = (-gradLineDeltaY * bounds.Width) + (gradLineDeltaX * 0f) + gradLineDotProd;
+                var x1 = (gradLineDeltaX * bounds.Width) + (gradLineDeltaY * 0f) + gradLineDotProd;
                 var x2 = (nfloat)System.Math.Sqrt(gradLineLenSqr);
                 var x = x1 / x2;
                 if (x < gradLineStartProj)
                     gradLineStartProj = x;
 
                 // Use the right lower corner
-                x1 = (-gradLineDeltaY * bounds.Width) + (gradLineDeltaX * bounds.Height) + gradLineDotProd;
+                x1 = (gradLineDeltaX * bounds.Width) + (gradLineDeltaY * bounds.Height) + gradLineDotProd;
                 x2 = (nfloat)System.Math.Sqrt(gradLineLenSqr);
                 x = x1 / x2;
                 if (x < gradLineStartProj)
                     gradLineStartProj = x;
 
                 // Use the left lower corner
-                x1 = (-gradLineDeltaY * 0f) + (gradLineDeltaX * bounds.Height) + gradLineDotProd;
+                x1 = (gradLineDeltaX * 0f) + (gradLineDeltaY * bounds.Height) + gradLineDotProd;
                 x2 = (nfloat)System.Math.Sqrt(gradLineLenSqr);
                 x = x1 / x2;
                 if (x < gradLineStartProj)
@@ -197,20 +201,20 @@ namespace Controls.iOS.Renderers
                 * and goes through gradLineEnd.
                 */
 
-                gradLineEndProj = ((-gradLineDeltaY * 0f) + (gradLineDeltaX * 0f) + gradLineDotProd) / (nfloat)System.Math.Sqrt(gradLineLenSqr); // Use the left upper corner
-                x1 = (-gradLineDeltaY * bounds.Width) + gradLineDeltaX * 0f + gradLineDotProd; // Use the right upper corner
+                gradLineEndProj = ((gradLineDeltaX * 0f) + (gradLineDeltaY * 0f) + gradLineDotProd) / (nfloat)System.Math.Sqrt(gradLineLenSqr); // Use the left upper corner
+                x1 = (gradLineDeltaX * bounds.Width) + (gradLineDeltaY * 0f) + gradLineDotProd; // Use the right upper corner
                 x2 = (nfloat)System.Math.Sqrt(gradLineLenSqr);
                 x = x1 / x2;
                 if (x > gradLineEndProj)
                     gradLineEndProj = x;
 
-                x1 = (-gradLineDeltaY * bounds.Width) + (gradLineDeltaX * bounds.Height) + gradLineDotProd; // Use the right lower corner
+                x1 = (gradLineDeltaX * bounds.Width) + (gradLineDeltaY * bounds.Height) + gradLineDotProd; // Use the right lower corner
                 x2 = (nfloat)System.Math.Sqrt(gradLineLenSqr);
                 x = x1 / x2;
                 if (x > gradLineEndProj)
                     gradLineEndProj = x;
 
-                x1 = (-gradLineDeltaY * 0f) + (gradLineDeltaX * bounds.Height) + gradLineDotProd; // Use the left lower corner
+                x1 = (gradLineDeltaX * 0f) + (gradLineDeltaY * bounds.Height) + gradLineDotProd; // Use the left lower corner
                 x2 = (nfloat)System.Math.Sqrt(gradLineLenSqr);
                 x = x1 / x2;
                 if (x > gradLineEndProj)

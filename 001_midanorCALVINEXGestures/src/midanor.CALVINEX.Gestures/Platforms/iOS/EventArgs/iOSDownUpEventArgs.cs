@@ -16,7 +16,8 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public iOSDownUpEventArgs(UIGestureRecognizer gr, UITouch[] triggeringTouches)
         {
-
+            iOSEventArgsHelper.Fill(this, gr);
+            TriggeringTouches = System.Array.ConvertAll(triggeringTouches, t => iOSEventArgsHelper.ToPoint(t.LocationInView(gr.View)));
         }
     }
 }

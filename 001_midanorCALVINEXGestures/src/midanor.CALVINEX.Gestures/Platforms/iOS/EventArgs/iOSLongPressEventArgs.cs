@@ -18,6 +18,8 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public iOSLongPressEventArgs(UIGestureRecognizer gr, long duration = 0L) : base()
         {
+            iOSEventArgsHelper.Fill(this, gr);
+            Duration = duration;
         }
     }
 }

@@ -24,6 +24,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public iOSMouseEventArgs(UIHoverGestureRecognizer gr, iOSMouseEventArgs previous) : base()
         {
+            FillMouse(this, gr);
         }
     }
 }

@@ -19,6 +19,11 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public iOSPanEventArgs(UIPanGestureRecognizer gr, BaseGestureEventArgs previous) : base(gr, previous)
         {
+            Fill(this, gr);
+            var previousTotal = (previous as PanEventArgs)?.TotalDistance ?? default(Xamarin.Forms.Point);
+            TotalDistance = ToPoint(gr.TranslationInView(gr.View));
+            DeltaDistance = new Xamarin.Forms.Point(TotalDistance.X - previousTotal.X, TotalDistance.Y - previousTotal.Y);
+            Velocity = ToPoint(gr.VelocityInView(gr.View));
         }
 
     }

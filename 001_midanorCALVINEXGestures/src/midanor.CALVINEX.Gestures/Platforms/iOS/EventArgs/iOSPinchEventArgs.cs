@@ -18,6 +18,9 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public iOSPinchEventArgs(UIGestureRecognizer gr, PinchEventArgs previous) : base(gr, previous)
         {
+            iOSEventArgsHelper.Fill(this, gr);
+            TotalScale = ((UIPinchGestureRecognizer)gr).Scale;
+            DeltaScale = TotalScale / (previous?.TotalScale ?? 1);
         }
     }
 }

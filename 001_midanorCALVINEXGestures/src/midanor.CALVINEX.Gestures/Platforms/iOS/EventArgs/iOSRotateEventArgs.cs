@@ -17,6 +17,9 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public iOSRotateEventArgs(UIGestureRecognizer gr, RotateEventArgs previous) : base(gr, previous)
         {
+            iOSEventArgsHelper.Fill(this, gr);
+            TotalAngle = ((UIRotationGestureRecognizer)gr).Rotation * 180 / Math.PI;
+            DeltaAngle = TotalAngle - (previous?.TotalAngle ?? 0);
         }
     }
 }

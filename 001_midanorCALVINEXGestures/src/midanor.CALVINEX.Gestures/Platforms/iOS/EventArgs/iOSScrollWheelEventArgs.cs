@@ -18,6 +18,8 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public iOSScrollWheelEventArgs(UIPanGestureRecognizer gr) : base(gr)
         {
+            FillMouse(this, gr);
+            ScrollDelta = ToPoint(gr.TranslationInView(gr.View));
         }
     }
 }

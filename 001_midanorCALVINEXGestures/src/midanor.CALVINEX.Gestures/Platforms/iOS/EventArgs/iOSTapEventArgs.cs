@@ -16,6 +16,8 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public iOSTapEventArgs(UITapGestureRecognizer gr, int numberOfTaps) : base()
         {
+            iOSEventArgsHelper.Fill(this, gr);
+            NumberOfTaps = numberOfTaps;
         }
     }
 }

@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportRenderer(typeof(CALVINEX.Gestures.DatePicker), typeof(CALVINEX.Gestures.iOS.Renderers.DatePickerRenderer))]
+
 namespace CALVINEX.Gestures.iOS.Renderers
 {
     /// <summary>
@@ -15,9 +17,10 @@ namespace CALVINEX.Gestures.iOS.Renderers
         /// </summary>
         /// <param name="e">E.</param>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.DatePicker> e)
         {
             base.OnElementChanged(e);
+            NativeGestureHandler.Attach(NativeView, e.NewElement);
         }
 
         /// <summary>
@@ -38,6 +41,8 @@ namespace CALVINEX.Gestures.iOS.Renderers
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            NativeGestureHandler.Detach(NativeView);
+            base.Dispose(disposing);
         }
 
         /// <summary>

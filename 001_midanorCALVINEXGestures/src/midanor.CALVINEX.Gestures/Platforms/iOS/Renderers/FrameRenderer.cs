@@ -6,6 +6,8 @@ using Xamarin.Forms.Platform.iOS;
 
 using CALVINEX.Gestures.iOS.EventArgs;
 
+[assembly: ExportRenderer(typeof(CALVINEX.Gestures.Frame), typeof(CALVINEX.Gestures.iOS.Renderers.FrameRenderer))]
+
 namespace CALVINEX.Gestures.iOS.Renderers
 {
     /// <summary>
@@ -18,9 +20,10 @@ namespace CALVINEX.Gestures.iOS.Renderers
 		/// </summary>
 		/// <param name="e">E.</param>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void OnElementChanged(ElementChangedEventArgs<Frame> e)
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Frame> e)
         {
             base.OnElementChanged(e);
+            NativeGestureHandler.Attach(NativeView, e.NewElement);
         }
 
         /// <summary>
@@ -41,6 +44,8 @@ namespace CALVINEX.Gestures.iOS.Renderers
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            NativeGestureHandler.Detach(NativeView);
+            base.Dispose(disposing);
         }
 
         /// <summary>

@@ -16,6 +16,20 @@ namespace CALVINEX.Gestures.iOS.Renderers
 		UITableViewCell tableViewCell;
 
 		/// <summary>
+		/// Gets the table cell that shows the cell, with the cell's gesture recognizers attached.
+		/// </summary>
+		/// <param name="item">The cell.</param>
+		/// <param name="reusableCell">A table cell to reuse.</param>
+		/// <param name="tv">The table view.</param>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        public override UITableViewCell GetCell(Xamarin.Forms.Cell item, UITableViewCell reusableCell, UITableView tv)
+        {
+            tableViewCell = base.GetCell(item, reusableCell, tv);
+            NativeGestureHandler.Attach(tableViewCell, item);
+            return tableViewCell;
+        }
+
+		/// <summary>
 		/// Handles the property changed.
 		/// </summary>
 		/// <param name="sender">Sender.</param>

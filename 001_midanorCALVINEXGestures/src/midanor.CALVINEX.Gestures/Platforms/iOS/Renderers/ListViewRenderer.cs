@@ -6,6 +6,8 @@ using Xamarin.Forms.Platform.iOS;
 
 using UIKit;
 
+[assembly: ExportRenderer(typeof(CALVINEX.Gestures.ListView), typeof(CALVINEX.Gestures.iOS.Renderers.ListViewRenderer))]
+
 namespace CALVINEX.Gestures.iOS.Renderers
 {
     /// <summary>
@@ -18,9 +20,10 @@ namespace CALVINEX.Gestures.iOS.Renderers
 		/// </summary>
 		/// <param name="e">E.</param>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void OnElementChanged(ElementChangedEventArgs<ListView> e)
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.ListView> e)
         {
             base.OnElementChanged(e);
+            NativeGestureHandler.Attach(NativeView, e.NewElement);
         }
 
         /// <summary>
@@ -41,6 +44,8 @@ namespace CALVINEX.Gestures.iOS.Renderers
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            NativeGestureHandler.Detach(NativeView);
+            base.Dispose(disposing);
         }
 
         /// <summary>

@@ -19,6 +19,7 @@ namespace CALVINEX.Gestures.iOS.Renderers
         protected override void OnElementChanged(ElementChangedEventArgs<ProgressBar> e)
         {
             base.OnElementChanged(e);
+            NativeGestureHandler.Attach(NativeView, e.NewElement);
         }
 
         /// <summary>
@@ -39,6 +40,8 @@ namespace CALVINEX.Gestures.iOS.Renderers
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            NativeGestureHandler.Detach(NativeView);
+            base.Dispose(disposing);
         }
 
         /// <summary>

@@ -18,6 +18,7 @@ namespace CALVINEX.Gestures.iOS.Renderers
         protected override void OnElementChanged(ElementChangedEventArgs<RelativeLayout> e)
         {
             base.OnElementChanged(e);
+            NativeGestureHandler.Attach(NativeView, e.NewElement);
         }
 
         /// <summary>
@@ -38,6 +39,8 @@ namespace CALVINEX.Gestures.iOS.Renderers
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            NativeGestureHandler.Detach(NativeView);
+            base.Dispose(disposing);
         }
 
         /// <summary>

@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportRenderer(typeof(CALVINEX.Gestures.StackLayout), typeof(CALVINEX.Gestures.iOS.Renderers.StackLayoutRenderer))]
+
 namespace CALVINEX.Gestures.iOS.Renderers
 {
     /// <summary>
@@ -18,6 +20,7 @@ namespace CALVINEX.Gestures.iOS.Renderers
         protected override void OnElementChanged(ElementChangedEventArgs<StackLayout> e)
         {
             base.OnElementChanged(e);
+            NativeGestureHandler.Attach(NativeView, e.NewElement);
         }
 
         /// <summary>
@@ -38,6 +41,8 @@ namespace CALVINEX.Gestures.iOS.Renderers
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            NativeGestureHandler.Detach(NativeView);
+            base.Dispose(disposing);
         }
 
         /// <summary>

@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
 
+[assembly: Xamarin.Forms.ExportCell(typeof(CALVINEX.Gestures.SwitchCell), typeof(CALVINEX.Gestures.iOS.Renderers.SwitchCellRenderer))]
+
 namespace CALVINEX.Gestures.iOS.Renderers
 {
     /// <summary>
@@ -7,6 +9,20 @@ namespace CALVINEX.Gestures.iOS.Renderers
     /// </summary>
     public class SwitchCellRenderer : Xamarin.Forms.Platform.iOS.SwitchCellRenderer
     {
+        /// <summary>
+        /// Gets the table cell that shows the cell, with the cell's gesture recognizers attached.
+        /// </summary>
+        /// <param name="item">The cell.</param>
+        /// <param name="reusableCell">A table cell to reuse.</param>
+        /// <param name="tv">The table view.</param>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        public override UIKit.UITableViewCell GetCell(Xamarin.Forms.Cell item, UIKit.UITableViewCell reusableCell, UIKit.UITableView tv)
+        {
+            var cell = base.GetCell(item, reusableCell, tv);
+            NativeGestureHandler.Attach(cell, item);
+            return cell;
+        }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.Renderers.SwitchCellRenderer"/> class.
         /// </summary>

@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 
 using UIKit;
 
+[assembly: Xamarin.Forms.ExportCell(typeof(CALVINEX.Gestures.TextCell), typeof(CALVINEX.Gestures.iOS.Renderers.TextCellRenderer))]
+
 namespace CALVINEX.Gestures.iOS.Renderers
 {
     /// <summary>
@@ -14,6 +16,20 @@ namespace CALVINEX.Gestures.iOS.Renderers
 		/// The table view cell.
 		/// </summary>
 		UITableViewCell tableViewCell;
+
+		/// <summary>
+		/// Gets the table cell that shows the cell, with the cell's gesture recognizers attached.
+		/// </summary>
+		/// <param name="item">The cell.</param>
+		/// <param name="reusableCell">A table cell to reuse.</param>
+		/// <param name="tv">The table view.</param>
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+        public override UITableViewCell GetCell(Xamarin.Forms.Cell item, UITableViewCell reusableCell, UITableView tv)
+        {
+            tableViewCell = base.GetCell(item, reusableCell, tv);
+            NativeGestureHandler.Attach(tableViewCell, item);
+            return tableViewCell;
+        }
 
 		/// <summary>
 		/// Handles the property changed.

@@ -4,6 +4,8 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportRenderer(typeof(CALVINEX.Gestures.TimePicker), typeof(CALVINEX.Gestures.iOS.Renderers.TimePickerRenderer))]
+
 namespace CALVINEX.Gestures.iOS.Renderers
 {
     /// <summary>
@@ -16,9 +18,10 @@ namespace CALVINEX.Gestures.iOS.Renderers
 		/// </summary>
 		/// <param name="e">E.</param>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void OnElementChanged(ElementChangedEventArgs<TimePicker> e)
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.TimePicker> e)
         {
             base.OnElementChanged(e);
+            NativeGestureHandler.Attach(NativeView, e.NewElement);
         }
 
         /// <summary>
@@ -39,6 +42,8 @@ namespace CALVINEX.Gestures.iOS.Renderers
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            NativeGestureHandler.Detach(NativeView);
+            base.Dispose(disposing);
         }
 
         /// <summary>

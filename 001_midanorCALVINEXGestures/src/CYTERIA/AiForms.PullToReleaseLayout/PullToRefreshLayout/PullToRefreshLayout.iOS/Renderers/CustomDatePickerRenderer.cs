@@ -232,220 +232,225 @@ namespace CALVINEX.Gestures
             get { return gestureHandler; }
         }
 
-        public event EventHandler<DownUpEventArgs> Down;
+        public DatePicker()
+        {
+            gestureHandler = new GestureHandler(this);
+        }
+
+        public event EventHandler<DownUpEventArgs> Down { add { gestureHandler.Down += value; } remove { gestureHandler.Down -= value; } }
 
         public ICommand DownCommand
         {
-            set { SetValue(DownCommandProperty, value); }
+            set { gestureHandler.DownCommand = value; }
         }
 
         public object DownCommandParameter
         {
-            set { SetValue(DownCommandParameterProperty, value); }
+            set { gestureHandler.DownCommandParameter = value; }
         }
 
-        public event EventHandler<DownUpEventArgs> Up;
+        public event EventHandler<DownUpEventArgs> Up { add { gestureHandler.Up += value; } remove { gestureHandler.Up -= value; } }
 
         public ICommand UpCommand
         {
-            set { SetValue(UpCommandProperty, value); }
+            set { gestureHandler.UpCommand = value; }
         }
 
         public object UpCommandParameter
         {
-            set { SetValue(UpCommandParameterProperty, value); }
+            set { gestureHandler.UpCommandParameter = value; }
         }
 
-        public event EventHandler<TapEventArgs> Tapping;
+        public event EventHandler<TapEventArgs> Tapping { add { gestureHandler.Tapping += value; } remove { gestureHandler.Tapping -= value; } }
 
         public ICommand TappingCommand
         {
-            set { SetValue(TappingCommandProperty, value); }
+            set { gestureHandler.TappingCommand = value; }
         }
 
         public object TappingCommandParameter
         {
-            set { SetValue(TappingCommandParameterProperty, value); }
+            set { gestureHandler.TappingCommandParameter = value; }
         }
 
-        public event EventHandler<TapEventArgs> Tapped;
+        public event EventHandler<TapEventArgs> Tapped { add { gestureHandler.Tapped += value; } remove { gestureHandler.Tapped -= value; } }
 
         public ICommand TappedCommand
         {
-            set { SetValue(TappedCommandProperty, value); }
+            set { gestureHandler.TappedCommand = value; }
         }
 
         public object TappedCommandParameter
         {
-            set { SetValue(TappedCommandParameterProperty, value); }
+            set { gestureHandler.TappedCommandParameter = value; }
         }
 
-        public event EventHandler<TapEventArgs> DoubleTapped;
+        public event EventHandler<TapEventArgs> DoubleTapped { add { gestureHandler.DoubleTapped += value; } remove { gestureHandler.DoubleTapped -= value; } }
 
         public ICommand DoubleTappedCommand
         {
-            set { SetValue(DoubleTappedCommandProperty, value); }
+            set { gestureHandler.DoubleTappedCommand = value; }
         }
 
         public object DoubleTappedCommandParameter
         {
-            set { SetValue(DoubleTappedCommandParameterProperty, value); }
+            set { gestureHandler.DoubleTappedCommandParameter = value; }
         }
 
-        public event EventHandler<LongPressEventArgs> LongPressing;
+        public event EventHandler<LongPressEventArgs> LongPressing { add { gestureHandler.LongPressing += value; } remove { gestureHandler.LongPressing -= value; } }
 
         public ICommand LongPressingCommand
         {
-            set { SetValue(LongPressingCommandProperty, value); }
+            set { gestureHandler.LongPressingCommand = value; }
         }
 
         public object LongPressingCommandParameter
         {
-            set { SetValue(LongPressingCommandParameterProperty, value); }
+            set { gestureHandler.LongPressingCommandParameter = value; }
         }
 
-        public event EventHandler<LongPressEventArgs> LongPressed;
+        public event EventHandler<LongPressEventArgs> LongPressed { add { gestureHandler.LongPressed += value; } remove { gestureHandler.LongPressed -= value; } }
 
         public ICommand LongPressedCommand
         {
-            set { SetValue(LongPressedCommandProperty, value); }
+            set { gestureHandler.LongPressedCommand = value; }
         }
 
         public object LongPressedCommandParameter
         {
-            set { SetValue(LongPressedCommandParameterProperty, value); }
+            set { gestureHandler.LongPressedCommandParameter = value; }
         }
 
-        public event EventHandler<PinchEventArgs> Pinching;
+        public event EventHandler<PinchEventArgs> Pinching { add { gestureHandler.Pinching += value; } remove { gestureHandler.Pinching -= value; } }
 
         public ICommand PinchingCommand
         {
-            set { SetValue(PinchingCommandProperty, value); }
+            set { gestureHandler.PinchingCommand = value; }
         }
 
         public object PinchingCommandParameter
         {
-            set { SetValue(PinchingCommandParameterProperty, value); }
+            set { gestureHandler.PinchingCommandParameter = value; }
         }
 
-        public event EventHandler<PinchEventArgs> Pinched;
+        public event EventHandler<PinchEventArgs> Pinched { add { gestureHandler.Pinched += value; } remove { gestureHandler.Pinched -= value; } }
 
         public ICommand PinchedCommand
         {
-            set { SetValue(PinchedCommandProperty, value); }
+            set { gestureHandler.PinchedCommand = value; }
         }
 
         public object PinchedCommandParameter
         {
-            set { SetValue(PinchedCommandParameterProperty, value); }
+            set { gestureHandler.PinchedCommandParameter = value; }
         }
 
-        public event EventHandler<PanEventArgs> Panning;
+        public event EventHandler<PanEventArgs> Panning { add { gestureHandler.Panning += value; } remove { gestureHandler.Panning -= value; } }
 
         public ICommand PanningCommand
         {
-            set { SetValue(PanningCommandProperty, value); }
+            set { gestureHandler.PanningCommand = value; }
         }
 
         public object PanningCommandParameter
         {
-            set { SetValue(PanningCommandParameterProperty, value); }
+            set { gestureHandler.PanningCommandParameter = value; }
         }
 
-        public event EventHandler<PanEventArgs> Panned;
+        public event EventHandler<PanEventArgs> Panned { add { gestureHandler.Panned += value; } remove { gestureHandler.Panned -= value; } }
 
         public ICommand PannedCommand
         {
-            set { SetValue(PannedCommandProperty, value); }
+            set { gestureHandler.PannedCommand = value; }
         }
 
         public object PannedCommandParameter
         {
-            set { SetValue(PannedCommandParameterProperty, value); }
+            set { gestureHandler.PannedCommandParameter = value; }
         }
 
-        public event EventHandler<SwipeEventArgs> Swiped;
+        public event EventHandler<SwipeEventArgs> Swiped { add { gestureHandler.Swiped += value; } remove { gestureHandler.Swiped -= value; } }
 
         public ICommand SwipedCommand
         {
-            set { SetValue(SwipedCommandProperty, value); }
+            set { gestureHandler.SwipedCommand = value; }
         }
 
         public object SwipedCommandParameter
         {
-            set { SetValue(SwipedCommandParameterProperty, value); }
+            set { gestureHandler.SwipedCommandParameter = value; }
         }
 
-        public event EventHandler<RotateEventArgs> Rotating;
+        public event EventHandler<RotateEventArgs> Rotating { add { gestureHandler.Rotating += value; } remove { gestureHandler.Rotating -= value; } }
 
         public ICommand RotatingCommand
         {
-            set { SetValue(RotatingCommandProperty, value); }
+            set { gestureHandler.RotatingCommand = value; }
         }
 
         public object RotatingCommandParameter
         {
-            set { SetValue(RotatingCommandParameterProperty, value); }
+            set { gestureHandler.RotatingCommandParameter = value; }
         }
 
-        public event EventHandler<RotateEventArgs> Rotated;
+        public event EventHandler<RotateEventArgs> Rotated { add { gestureHandler.Rotated += value; } remove { gestureHandler.Rotated -= value; } }
 
         public ICommand RotatedCommand
         {
-            set { SetValue(RotatedCommandProperty, value); }
+            set { gestureHandler.RotatedCommand = value; }
         }
 
         public object RotatedCommandParameter
         {
-            set { SetValue(RotatedCommandParameterProperty, value); }
+            set { gestureHandler.RotatedCommandParameter = value; }
         }
 
-        public event EventHandler<MouseEventArgs> MouseEntered;
+        public event EventHandler<MouseEventArgs> MouseEntered { add { gestureHandler.MouseEntered += value; } remove { gestureHandler.MouseEntered -= value; } }
 
         public ICommand MouseEnteredCommand
         {
-            set { SetValue(MouseEnteredCommandProperty, value); }
+            set { gestureHandler.MouseEnteredCommand = value; }
         }
 
         public object MouseEnteredCommandParameter
         {
-            set { SetValue(MouseEnteredCommandParameterProperty, value); }
+            set { gestureHandler.MouseEnteredCommandParameter = value; }
         }
 
-        public event EventHandler<MouseEventArgs> MouseMoved;
+        public event EventHandler<MouseEventArgs> MouseMoved { add { gestureHandler.MouseMoved += value; } remove { gestureHandler.MouseMoved -= value; } }
 
         public ICommand MouseMovedCommand
         {
-            set { SetValue(MouseMovedCommandProperty, value); }
+            set { gestureHandler.MouseMovedCommand = value; }
         }
 
         public object MouseMovedCommandParameter
         {
-            set { SetValue(MouseMovedCommandParameterProperty, value); }
+            set { gestureHandler.MouseMovedCommandParameter = value; }
         }
 
-        public event EventHandler<MouseEventArgs> MouseExited;
+        public event EventHandler<MouseEventArgs> MouseExited { add { gestureHandler.MouseExited += value; } remove { gestureHandler.MouseExited -= value; } }
 
         public ICommand MouseExitedCommand
         {
-            set { SetValue(MouseExitedCommandProperty, value); }
+            set { gestureHandler.MouseExitedCommand = value; }
         }
 
         public object MouseExitedCommandParameter
         {
-            set { SetValue(MouseExitedCommandParameterProperty, value); }
+            set { gestureHandler.MouseExitedCommandParameter = value; }
         }
 
-        public event EventHandler<ScrollWheelEventArgs> ScrollWheelChanged;
+        public event EventHandler<ScrollWheelEventArgs> ScrollWheelChanged { add { gestureHandler.ScrollWheelChanged += value; } remove { gestureHandler.ScrollWheelChanged -= value; } }
 
         public ICommand ScrollWheelChangedCommand
         {
-            set { SetValue(ScrollWheelChangedCommandProperty, value); }
+            set { gestureHandler.ScrollWheelChangedCommand = value; }
         }
 
         public object ScrollWheelChangedCommandParameter
         {
-            set { SetValue(ScrollWheelChangedCommandParameterProperty, value); }
+            set { gestureHandler.ScrollWheelChangedCommandParameter = value; }
         }
     }
 }

@@ -24,10 +24,16 @@ namespace CALVINEX.Gestures
 			}
 		}
 
+		// Creates the handler early to ensure it's always available.
+		public AbsoluteLayout()
+		{
+			gestureHandler = new GestureHandler(this);
+		}
+
 		#region IGestureAwareControl implementation
 
 		// Fires after Touch down.
-		public event EventHandler<DownUpEventArgs> Down;
+		public event EventHandler<DownUpEventArgs> Down { add { gestureHandler.Down += value; } remove { gestureHandler.Down -= value; } }
 
 		// Command that is executed after Touch Down.
 		public ICommand DownCommand
@@ -53,7 +59,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// Fires after Touch up.
-		public event EventHandler<DownUpEventArgs> Up;
+		public event EventHandler<DownUpEventArgs> Up { add { gestureHandler.Up += value; } remove { gestureHandler.Up -= value; } }
 		
 		// Command that is executed after Touch up.
 		public ICommand UpCommand
@@ -79,7 +85,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// Fires while tapping.
-		public event EventHandler<TapEventArgs> Tapping;
+		public event EventHandler<TapEventArgs> Tapping { add { gestureHandler.Tapping += value; } remove { gestureHandler.Tapping -= value; } }
 
 
 		// Command that is executed while tapping.
@@ -106,7 +112,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// Fires when UIGestureRecognizerState.Ended.
-		public event EventHandler<TapEventArgs> Tapped;
+		public event EventHandler<TapEventArgs> Tapped { add { gestureHandler.Tapped += value; } remove { gestureHandler.Tapped -= value; } }
 
 		// Command that is executed when UIGestureRecognizerState.Ended.
 		public ICommand TappedCommand
@@ -131,7 +137,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// Fires double tapping.
-		public event EventHandler<TapEventArgs> DoubleTapped;
+		public event EventHandler<TapEventArgs> DoubleTapped { add { gestureHandler.DoubleTapped += value; } remove { gestureHandler.DoubleTapped -= value; } }
 
 		// Command that is executed after double tapping.
 		public ICommand DoubleTappedCommand
@@ -157,7 +163,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// Long pressing movement.
-		public event EventHandler<LongPressEventArgs> LongPressing;
+		public event EventHandler<LongPressEventArgs> LongPressing { add { gestureHandler.LongPressing += value; } remove { gestureHandler.LongPressing -= value; } }
 
 		// Command that is executed after Long pressing recognized.
 		public ICommand LongPressingCommand
@@ -183,7 +189,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// Fires when Long press recognized (UIGestureRecognizerState.Ended).
-		public event EventHandler<LongPressEventArgs> LongPressed;
+		public event EventHandler<LongPressEventArgs> LongPressed { add { gestureHandler.LongPressed += value; } remove { gestureHandler.LongPressed -= value; } }
 
 		// Command that is executed when Long press recognized.
 		public ICommand LongPressedCommand
@@ -209,7 +215,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// Pinching up.
-		public event EventHandler<PinchEventArgs> Pinching;
+		public event EventHandler<PinchEventArgs> Pinching { add { gestureHandler.Pinching += value; } remove { gestureHandler.Pinching -= value; } }
 
 		// Command that is executed after Pinching up.
 		public ICommand PinchingCommand
@@ -235,7 +241,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// Pinching transform applied.
-		public event EventHandler<PinchEventArgs> Pinched;
+		public event EventHandler<PinchEventArgs> Pinched { add { gestureHandler.Pinched += value; } remove { gestureHandler.Pinched -= value; } }
 		
 		// Command that is executed after the pinching transform is applied.
 		public ICommand PinchedCommand
@@ -261,7 +267,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// fires when pan gesture in progress.
-		public event EventHandler<PanEventArgs> Panning;
+		public event EventHandler<PanEventArgs> Panning { add { gestureHandler.Panning += value; } remove { gestureHandler.Panning -= value; } }
 
 		// Command that is executed while pan gesture in progress.
 		public ICommand PanningCommand
@@ -287,7 +293,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// Fires when Pan recognized (panning is ended)
-		public event EventHandler<PanEventArgs> Panned;
+		public event EventHandler<PanEventArgs> Panned { add { gestureHandler.Panned += value; } remove { gestureHandler.Panned -= value; } }
 
 		// Command that is executed after Pan recognized.
 		public ICommand PannedCommand
@@ -313,7 +319,7 @@ namespace CALVINEX.Gestures
 		#region IGestureAwareControl implementation
 
 		// Fires when swipe recognized.
-		public event EventHandler<SwipeEventArgs> Swiped;
+		public event EventHandler<SwipeEventArgs> Swiped { add { gestureHandler.Swiped += value; } remove { gestureHandler.Swiped -= value; } }
 
 		// Command that is executed when swipe recognized.
 		public ICommand SwipedCommand
@@ -340,7 +346,7 @@ namespace CALVINEX.Gestures
 		/// <summary>
 		/// Occurs while user taps with two fingers and rotates.
 		/// </summary>
-		public event EventHandler<RotateEventArgs> Rotating;
+		public event EventHandler<RotateEventArgs> Rotating { add { gestureHandler.Rotating += value; } remove { gestureHandler.Rotating -= value; } }
 
 		/// <summary>
 		/// Command that is executed while user taps with two fingers and rotates.
@@ -371,7 +377,7 @@ namespace CALVINEX.Gestures
 		/// <summary>
 		/// Occurs when user taps with two fingers and rotates.
 		/// </summary>
-		public event EventHandler<RotateEventArgs> Rotated;
+		public event EventHandler<RotateEventArgs> Rotated { add { gestureHandler.Rotated += value; } remove { gestureHandler.Rotated -= value; } }
 
 		/// <summary>
 		/// Command that is executed when user taps with two fingers and rotates.
@@ -403,7 +409,7 @@ namespace CALVINEX.Gestures
 		/// <summary>
 		/// Occurs when mouse did enter to the view.
 		/// </summary>
-		public event EventHandler<MouseEventArgs> MouseEntered;
+		public event EventHandler<MouseEventArgs> MouseEntered { add { gestureHandler.MouseEntered += value; } remove { gestureHandler.MouseEntered -= value; } }
 		
 		/// <summary>
 		/// Command that is executed when mouse did enter to the view.
@@ -432,7 +438,7 @@ namespace CALVINEX.Gestures
 		/// <summary>
 		/// Occurs while mouse is moved.
 		/// </summary>
-		public event EventHandler<MouseEventArgs> MouseMoved;
+		public event EventHandler<MouseEventArgs> MouseMoved { add { gestureHandler.MouseMoved += value; } remove { gestureHandler.MouseMoved -= value; } }
 		
 		/// <summary>
 		/// Command that is executed when mouse is moved.
@@ -461,7 +467,7 @@ namespace CALVINEX.Gestures
 		/// <summary>
 		/// Occurs when mouse did exit the view.
 		/// </summary>
-		public event EventHandler<MouseEventArgs> MouseExited;
+		public event EventHandler<MouseEventArgs> MouseExited { add { gestureHandler.MouseExited += value; } remove { gestureHandler.MouseExited -= value; } }
 		
 		/// <summary>
 		/// Command that is executed when mouse did exit the view.
@@ -490,7 +496,7 @@ namespace CALVINEX.Gestures
 		/// <summary>
 		/// Occurs when scroll wheel is used.
 		/// </summary>
-		public event EventHandler<ScrollWheelEventArgs> ScrollWheelChanged;
+		public event EventHandler<ScrollWheelEventArgs> ScrollWheelChanged { add { gestureHandler.ScrollWheelChanged += value; } remove { gestureHandler.ScrollWheelChanged -= value; } }
 		
 		/// <summary>
 		/// Command that is executed when scroll wheel is used.

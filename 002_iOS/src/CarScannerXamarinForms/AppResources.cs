@@ -1,0 +1,9 @@
+namespace CarScannerXamarinForms
+{
+    public static class AppResources
+    {
+        public static string Ok => "OK";
+
+        public static string Error => "Error";
+    }
+}

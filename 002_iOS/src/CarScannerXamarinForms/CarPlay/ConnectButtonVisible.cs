@@ -1,0 +1,8 @@
+namespace CarScannerXamarinForms.CarPlay
+{
+    public enum ConnectButtonVisible
+    {
+        Hidden,
+        Visible
+    }
+}

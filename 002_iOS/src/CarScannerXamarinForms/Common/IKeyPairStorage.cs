@@ -1,0 +1,13 @@
+namespace CarScannerXamarinForms.Common
+{
+    public interface IKeyPairStorage
+    {
+        void SetBool(string key, bool b);
+
+        void SetString(string key, string s);
+
+        void SetLong(string key, long l);
+
+        void SetDouble(string key, double d);
+    }
+}

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace CarScannerXamarinForms
+{
+    public class HyperLinkLabel : Label
+    {
+    }
+}

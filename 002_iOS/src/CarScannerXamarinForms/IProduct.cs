@@ -1,0 +1,11 @@
+namespace CarScannerXamarinForms
+{
+    public interface IProduct
+    {
+        string ProductId { get; }
+
+        string Title { get; }
+
+        decimal Price { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CarScannerXamarinForms
+{
+    public interface IRequestReview
+    {
+        void Request(bool forceOpenMarket);
+    }
+}

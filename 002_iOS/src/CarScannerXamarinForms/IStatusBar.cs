@@ -1,0 +1,9 @@
+namespace CarScannerXamarinForms
+{
+    public interface IStatusBar
+    {
+        void HideStatusBar();
+
+        void ShowStatusBar();
+    }
+}

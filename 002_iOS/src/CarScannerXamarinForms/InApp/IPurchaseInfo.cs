@@ -1,0 +1,13 @@
+using System;
+
+namespace CarScannerXamarinForms.InApp
+{
+    public interface IPurchaseInfo
+    {
+        string ProductId { get; }
+
+        DateTime PurchaseTime { get; }
+
+        string TransactionId { get; }
+    }
+}

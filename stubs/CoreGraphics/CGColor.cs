@@ -1,0 +1,16 @@
+// Stand-in for Xamarin.iOS CoreGraphics: colours and the drawing context, as the project makes and passes them.
+namespace CoreGraphics
+{
+	public partial class CGColor
+	{
+		public CGColor(nfloat red, nfloat green, nfloat blue) : this(red, green, blue, 1) { }
+		public CGColor(nfloat red, nfloat green, nfloat blue, nfloat alpha) { Components = new[] { red, green, blue, alpha }; }
+
+		public nfloat[] Components { get; }
+		public nfloat Alpha => Components[3];
+	}
+
+	public partial class CGContext
+	{
+	}
+}
