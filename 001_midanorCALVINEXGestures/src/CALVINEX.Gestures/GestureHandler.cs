@@ -17,7 +17,6 @@ namespace CALVINEX.Gestures
             this.control = control;
         }
 
-        /// <summary>Occurs when a finger touched the control</summary>
         public event EventHandler<DownUpEventArgs> Down;
         public ICommand DownCommand { get; set; }
         public object DownCommandParameter { get; set; }
@@ -25,7 +24,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty DownCommandParameterProperty = Create(nameof(DownCommandParameter), typeof(object));
         public void OnDown(DownUpEventArgs e) => Raise(Down, DownCommand, DownCommandParameter, e);
 
-        /// <summary>Occurs when a finger stopped touching the control</summary>
         public event EventHandler<DownUpEventArgs> Up;
         public ICommand UpCommand { get; set; }
         public object UpCommandParameter { get; set; }
@@ -33,7 +31,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty UpCommandParameterProperty = Create(nameof(UpCommandParameter), typeof(object));
         public void OnUp(DownUpEventArgs e) => Raise(Up, UpCommand, UpCommandParameter, e);
 
-        /// <summary>Occurs when the control is tapped, at each tap</summary>
         public event EventHandler<TapEventArgs> Tapping;
         public ICommand TappingCommand { get; set; }
         public object TappingCommandParameter { get; set; }
@@ -41,7 +38,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty TappingCommandParameterProperty = Create(nameof(TappingCommandParameter), typeof(object));
         public void OnTapping(TapEventArgs e) => Raise(Tapping, TappingCommand, TappingCommandParameter, e);
 
-        /// <summary>Occurs when the control has been tapped</summary>
         public event EventHandler<TapEventArgs> Tapped;
         public ICommand TappedCommand { get; set; }
         public object TappedCommandParameter { get; set; }
@@ -49,7 +45,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty TappedCommandParameterProperty = Create(nameof(TappedCommandParameter), typeof(object));
         public void OnTapped(TapEventArgs e) => Raise(Tapped, TappedCommand, TappedCommandParameter, e);
 
-        /// <summary>Occurs when the control has been tapped twice</summary>
         public event EventHandler<TapEventArgs> DoubleTapped;
         public ICommand DoubleTappedCommand { get; set; }
         public object DoubleTappedCommandParameter { get; set; }
@@ -57,7 +52,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty DoubleTappedCommandParameterProperty = Create(nameof(DoubleTappedCommandParameter), typeof(object));
         public void OnDoubleTapped(TapEventArgs e) => Raise(DoubleTapped, DoubleTappedCommand, DoubleTappedCommandParameter, e);
 
-        /// <summary>Occurs when the control is pressed long</summary>
         public event EventHandler<LongPressEventArgs> LongPressing;
         public ICommand LongPressingCommand { get; set; }
         public object LongPressingCommandParameter { get; set; }
@@ -65,7 +59,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty LongPressingCommandParameterProperty = Create(nameof(LongPressingCommandParameter), typeof(object));
         public void OnLongPressing(LongPressEventArgs e) => Raise(LongPressing, LongPressingCommand, LongPressingCommandParameter, e);
 
-        /// <summary>Occurs when a long press on the control ended</summary>
         public event EventHandler<LongPressEventArgs> LongPressed;
         public ICommand LongPressedCommand { get; set; }
         public object LongPressedCommandParameter { get; set; }
@@ -73,7 +66,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty LongPressedCommandParameterProperty = Create(nameof(LongPressedCommandParameter), typeof(object));
         public void OnLongPressed(LongPressEventArgs e) => Raise(LongPressed, LongPressedCommand, LongPressedCommandParameter, e);
 
-        /// <summary>Occurs when the control is pinched</summary>
         public event EventHandler<PinchEventArgs> Pinching;
         public ICommand PinchingCommand { get; set; }
         public object PinchingCommandParameter { get; set; }
@@ -81,7 +73,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty PinchingCommandParameterProperty = Create(nameof(PinchingCommandParameter), typeof(object));
         public void OnPinching(PinchEventArgs e) => Raise(Pinching, PinchingCommand, PinchingCommandParameter, e);
 
-        /// <summary>Occurs when a pinch on the control ended</summary>
         public event EventHandler<PinchEventArgs> Pinched;
         public ICommand PinchedCommand { get; set; }
         public object PinchedCommandParameter { get; set; }
@@ -89,7 +80,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty PinchedCommandParameterProperty = Create(nameof(PinchedCommandParameter), typeof(object));
         public void OnPinched(PinchEventArgs e) => Raise(Pinched, PinchedCommand, PinchedCommandParameter, e);
 
-        /// <summary>Occurs when fingers move on the control</summary>
         public event EventHandler<PanEventArgs> Panning;
         public ICommand PanningCommand { get; set; }
         public object PanningCommandParameter { get; set; }
@@ -97,7 +87,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty PanningCommandParameterProperty = Create(nameof(PanningCommandParameter), typeof(object));
         public void OnPanning(PanEventArgs e) => Raise(Panning, PanningCommand, PanningCommandParameter, e);
 
-        /// <summary>Occurs when a pan on the control ended</summary>
         public event EventHandler<PanEventArgs> Panned;
         public ICommand PannedCommand { get; set; }
         public object PannedCommandParameter { get; set; }
@@ -105,7 +94,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty PannedCommandParameterProperty = Create(nameof(PannedCommandParameter), typeof(object));
         public void OnPanned(PanEventArgs e) => Raise(Panned, PannedCommand, PannedCommandParameter, e);
 
-        /// <summary>Occurs when a pan on the control ended fast</summary>
         public event EventHandler<SwipeEventArgs> Swiped;
         public ICommand SwipedCommand { get; set; }
         public object SwipedCommandParameter { get; set; }
@@ -113,7 +101,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty SwipedCommandParameterProperty = Create(nameof(SwipedCommandParameter), typeof(object));
         public void OnSwiped(SwipeEventArgs e) => Raise(Swiped, SwipedCommand, SwipedCommandParameter, e);
 
-        /// <summary>Occurs when the control is rotated by two fingers</summary>
         public event EventHandler<RotateEventArgs> Rotating;
         public ICommand RotatingCommand { get; set; }
         public object RotatingCommandParameter { get; set; }
@@ -121,7 +108,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty RotatingCommandParameterProperty = Create(nameof(RotatingCommandParameter), typeof(object));
         public void OnRotating(RotateEventArgs e) => Raise(Rotating, RotatingCommand, RotatingCommandParameter, e);
 
-        /// <summary>Occurs when a rotation on the control ended</summary>
         public event EventHandler<RotateEventArgs> Rotated;
         public ICommand RotatedCommand { get; set; }
         public object RotatedCommandParameter { get; set; }
@@ -129,7 +115,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty RotatedCommandParameterProperty = Create(nameof(RotatedCommandParameter), typeof(object));
         public void OnRotated(RotateEventArgs e) => Raise(Rotated, RotatedCommand, RotatedCommandParameter, e);
 
-        /// <summary>Occurs when the mouse entered the control</summary>
         public event EventHandler<MouseEventArgs> MouseEntered;
         public ICommand MouseEnteredCommand { get; set; }
         public object MouseEnteredCommandParameter { get; set; }
@@ -137,7 +122,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty MouseEnteredCommandParameterProperty = Create(nameof(MouseEnteredCommandParameter), typeof(object));
         public void OnMouseEntered(MouseEventArgs e) => Raise(MouseEntered, MouseEnteredCommand, MouseEnteredCommandParameter, e);
 
-        /// <summary>Occurs when the mouse moved over the control</summary>
         public event EventHandler<MouseEventArgs> MouseMoved;
         public ICommand MouseMovedCommand { get; set; }
         public object MouseMovedCommandParameter { get; set; }
@@ -145,7 +129,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty MouseMovedCommandParameterProperty = Create(nameof(MouseMovedCommandParameter), typeof(object));
         public void OnMouseMoved(MouseEventArgs e) => Raise(MouseMoved, MouseMovedCommand, MouseMovedCommandParameter, e);
 
-        /// <summary>Occurs when the mouse left the control</summary>
         public event EventHandler<MouseEventArgs> MouseExited;
         public ICommand MouseExitedCommand { get; set; }
         public object MouseExitedCommandParameter { get; set; }
@@ -153,7 +136,6 @@ namespace CALVINEX.Gestures
         public static readonly BindableProperty MouseExitedCommandParameterProperty = Create(nameof(MouseExitedCommandParameter), typeof(object));
         public void OnMouseExited(MouseEventArgs e) => Raise(MouseExited, MouseExitedCommand, MouseExitedCommandParameter, e);
 
-        /// <summary>Occurs when the scroll wheel is used over the control</summary>
         public event EventHandler<ScrollWheelEventArgs> ScrollWheelChanged;
         public ICommand ScrollWheelChangedCommand { get; set; }
         public object ScrollWheelChangedCommandParameter { get; set; }

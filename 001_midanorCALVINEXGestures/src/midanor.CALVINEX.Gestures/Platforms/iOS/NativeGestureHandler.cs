@@ -18,7 +18,7 @@ namespace CALVINEX.Gestures.iOS
         /// <summary>
         /// The lowest speed, in points per second, at which a pan that ends is a swipe.
         /// </summary>
-        public const double SwipeVelocity = 500;
+        const double SwipeVelocity = 500;
 
         /// <summary>
         /// The handler of each view that has recognizers attached.
@@ -33,7 +33,6 @@ namespace CALVINEX.Gestures.iOS
         RotateEventArgs previousRotate;
         iOSMouseEventArgs previousMouse;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         NativeGestureHandler(UIView view, GestureHandler gestureHandler)
         {
             this.gestureHandler = gestureHandler;
@@ -85,8 +84,7 @@ namespace CALVINEX.Gestures.iOS
         /// The direction of a swipe from the angle of its velocity: within 30° of an axis, or not clear.
         /// </summary>
         /// <param name="velocity">The velocity.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Direction GetDirection(Xamarin.Forms.Point velocity)
+        static Direction GetDirection(Xamarin.Forms.Point velocity)
         {
             var angle = Math.Atan2(velocity.Y, velocity.X) * 180 / Math.PI;
             if (Math.Abs(angle) <= 30)
@@ -100,7 +98,6 @@ namespace CALVINEX.Gestures.iOS
             return Direction.NotClear;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static void Report<T>(UIGestureRecognizerState state, T e, Action<T> ing, Action<T> ed)
         {
             if (state == UIGestureRecognizerState.Began || state == UIGestureRecognizerState.Changed)
@@ -109,7 +106,6 @@ namespace CALVINEX.Gestures.iOS
                 ed(e);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void OnTap(UITapGestureRecognizer gr)
         {
             if (gr.State != UIGestureRecognizerState.Recognized)
@@ -118,14 +114,12 @@ namespace CALVINEX.Gestures.iOS
             gestureHandler.OnTapped(new iOSTapEventArgs(gr, 1));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void OnDoubleTap(UITapGestureRecognizer gr)
         {
             if (gr.State == UIGestureRecognizerState.Recognized)
                 gestureHandler.OnDoubleTapped(new iOSTapEventArgs(gr, 2));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void OnLongPress(UILongPressGestureRecognizer gr)
         {
             if (gr.State == UIGestureRecognizerState.Began)
@@ -134,7 +128,6 @@ namespace CALVINEX.Gestures.iOS
             Report(gr.State, new iOSLongPressEventArgs(gr, duration), gestureHandler.OnLongPressing, gestureHandler.OnLongPressed);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void OnPan(UIPanGestureRecognizer gr)
         {
             var e = previousPan = new iOSPanEventArgs(gr, gr.State == UIGestureRecognizerState.Began ? null : previousPan);
@@ -144,21 +137,18 @@ namespace CALVINEX.Gestures.iOS
                 gestureHandler.OnSwiped(new iOSSwipeEventArgs(gr, GetDirection(e.Velocity), e));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void OnPinch(UIPinchGestureRecognizer gr)
         {
             var e = previousPinch = new iOSPinchEventArgs(gr, gr.State == UIGestureRecognizerState.Began ? null : previousPinch);
             Report(gr.State, e, gestureHandler.OnPinching, gestureHandler.OnPinched);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void OnRotate(UIRotationGestureRecognizer gr)
         {
             var e = previousRotate = new iOSRotateEventArgs(gr, gr.State == UIGestureRecognizerState.Began ? null : previousRotate);
             Report(gr.State, e, gestureHandler.OnRotating, gestureHandler.OnRotated);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void OnHover(UIHoverGestureRecognizer gr)
         {
             var e = previousMouse = new iOSMouseEventArgs(gr, gr.State == UIGestureRecognizerState.Began ? null : previousMouse);
@@ -170,7 +160,6 @@ namespace CALVINEX.Gestures.iOS
                 gestureHandler.OnMouseExited(e);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         void OnScroll(UIPanGestureRecognizer gr)
         {
             if (gr.State != UIGestureRecognizerState.Began && gr.State != UIGestureRecognizerState.Changed)
@@ -186,20 +175,17 @@ namespace CALVINEX.Gestures.iOS
         {
             readonly GestureHandler gestureHandler;
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public DownUpGestureRecognizer(GestureHandler gestureHandler)
             {
                 this.gestureHandler = gestureHandler;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public override void TouchesBegan(NSSet touches, UIEvent evt)
             {
                 base.TouchesBegan(touches, evt);
                 gestureHandler.OnDown(new iOSDownUpEventArgs(this, touches.ToArray<UITouch>()));
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public override void TouchesEnded(NSSet touches, UIEvent evt)
             {
                 base.TouchesEnded(touches, evt);
