@@ -7,7 +7,7 @@ namespace CoreAnimation
 	public partial class CALayer : NSObject
 	{
 		public CGRect Frame { get; set; }
-		public CGRect Bounds { get => new CGRect(0, 0, Frame.Width, Frame.Height); set => Frame = new CGRect(Frame.X, Frame.Y, value.Width, value.Height); }
+		public CGRect Bounds => new CGRect(0, 0, Frame.Width, Frame.Height);
 		public bool MasksToBounds { get; set; }
 
 		public void SetNeedsDisplay() { }
@@ -17,7 +17,7 @@ namespace CoreAnimation
 	{
 		public CGColor[] Colors { get; set; }
 		public NSNumber[] Locations { get; set; }
-		public CGPoint StartPoint { get; set; } = new CGPoint(0.5, 0);
-		public CGPoint EndPoint { get; set; } = new CGPoint(0.5, 1);
+		public CGPoint StartPoint { get; set; }
+		public CGPoint EndPoint { get; set; }
 	}
 }

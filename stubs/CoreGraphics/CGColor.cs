@@ -7,7 +7,6 @@ namespace CoreGraphics
 		public CGColor(nfloat red, nfloat green, nfloat blue, nfloat alpha) { Components = new[] { red, green, blue, alpha }; }
 
 		public nfloat[] Components { get; }
-		public nfloat Alpha => Components[3];
 	}
 
 	public partial class CGContext

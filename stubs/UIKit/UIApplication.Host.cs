@@ -38,14 +38,14 @@ namespace UIKit
 				if (HostEvents.TryGetValue(line, out var hostEvent))
 				{
 					hostEvent(app);
-					Console.WriteLine($"{line}: sent to {app.Delegate.GetType().Name}");
+					Console.WriteLine($"{line}: delivered");
 				}
 				else
 					Console.WriteLine($"Unknown host event '{line}'; known: {string.Join(", ", HostEvents.Keys)}");
 			}
 
 			app.Delegate.WillTerminate(app);
-			Console.WriteLine($"Input ended: terminate sent to {app.Delegate.GetType().Name}");
+			Console.WriteLine($"Input ended: WillTerminate sent to {app.Delegate.GetType().Name}");
 		}
 	}
 }
