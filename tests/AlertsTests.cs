@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using CarScannerXamarinForms.Common;
 using CarScannerXamarinForms.iOS;
 using CarScannerXamarinForms.iOS.Common;
+using CarScannerXamarinForms.OBD2;
 using MessageUI;
 using UIKit;
 using Xamarin.Forms;
@@ -132,7 +133,7 @@ public class AlertsTests : IDisposable
 		var path = Path.Combine(folder, "log.txt");
 		File.WriteAllText(path, "ATZ\r\nELM327 v1.5");
 
-		new SendEmailWithFile().SendEmail(path);
+		DependencyService.Get<SendEmailWithFile>().SendEmail(path);
 
 		var composer = Assert.IsType<MFMailComposeViewController>(window.RootViewController.PresentedViewController);
 		var attachment = Assert.Single(composer.Attachments);
@@ -167,6 +168,27 @@ public class AlertsTests : IDisposable
 		}
 		finally
 		{
+			Environment.SetEnvironmentVariable("HOME", home);
+		}
+	}
+
+	[Fact]
+	public void LinesLoggedThroughPclDebugStreamReachTheDebugLog()
+	{
+		var home = Environment.GetEnvironmentVariable("HOME");
+		Environment.SetEnvironmentVariable("HOME", folder);
+		var debug = DependencyService.Get<DebugStream>();
+		try
+		{
+			debug.Close();
+			var log = new PCLDebugStream();
+			log.WriteLine("MFIBluetoothConnection.ConnectAsync");
+			log.WriteLine("Accessory found {0} {1}", "OBDLink MX+", "A1");
+			Assert.Equal("MFIBluetoothConnection.ConnectAsync\nAccessory found OBDLink MX+ A1\n", ReadShared(Path.Combine(folder, "Documents", "debug.log")));
+		}
+		finally
+		{
+			debug.Close();
 			Environment.SetEnvironmentVariable("HOME", home);
 		}
 	}

@@ -2,6 +2,7 @@ using MessageUI;
 using Foundation;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(CarScannerXamarinForms.iOS.Common.SendEmailWithFile))]
 namespace CarScannerXamarinForms.iOS.Common
 {
 	public class SendEmailWithFile
