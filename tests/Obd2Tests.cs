@@ -30,6 +30,7 @@ public class Obd2Tests
 
 			using var server = await listener.AcceptTcpClientAsync();
 			connection.Disconect();
+			Assert.False(connection.Connected);
 			var read = server.GetStream().ReadAsync(new byte[1], 0, 1);
 			Assert.Same(read, await Task.WhenAny(read, Task.Delay(5000)));
 			Assert.Equal(0, read.Result);
@@ -110,6 +111,29 @@ public class Obd2Tests
 
 		Assert.False(connection.Connected);
 		Assert.Equal(observers, NSNotificationCenter.DefaultCenter.ObserverCount(EAAccessoryManager.DidDisconnectNotification));
+	}
+
+	// Bytes already waiting when the session opens land in the buffer's first slot.
+	[Fact]
+	public async Task InputBufferTakesBytesSentBeforeConnectAsyncIntoSlot0()
+	{
+		var accessory = NewAccessory("E1");
+		Manager.PlugIn(accessory);
+		accessory.Send(new byte[] { 0x41, 0x3E });
+		var connection = new MFIBluetoothConnection();
+		try
+		{
+			Assert.True(await connection.ConnectAsync("E1"));
+			var buffer = (NSInputStreamBuffer)typeof(MFIBluetoothConnection).GetField("inBuffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connection);
+			Assert.True(SpinWait.SpinUntil(() => buffer.CurrentSlot == 1, 2000));
+			Assert.Equal(2, buffer.SlotLengths[0]);
+			Assert.Equal(new byte[] { 0x41, 0x3E }, buffer.Slots[0][..2]);
+		}
+		finally
+		{
+			connection.Dispose();
+			Manager.Unplug(accessory);
+		}
 	}
 
 	// The accessory's bytes fill one slot per arrival, through the connection's stream events or the buffer's own

@@ -177,6 +177,7 @@ namespace CarScannerXamarinForms.iOS.OBD2
                                     if (i != null)
                                     {
                                         debugStream.WriteLine("MFIBluetoothConnection.ConnectAsync intput stream OK");
+                                        inBuffer = new NSInputStreamBuffer(i);
                                         i.Delegate = new MyNSStreamDelegate();
                                         i.Schedule(NSRunLoop.Main, NSRunLoop.NSDefaultRunLoopMode);
                                         i.Open();
@@ -196,7 +197,6 @@ namespace CarScannerXamarinForms.iOS.OBD2
                                     if (i != null)
                                     {
                                         await Task.Delay(250);
-                                        inBuffer = new NSInputStreamBuffer(inStream);
                                     }
                                     return true;
                                 }

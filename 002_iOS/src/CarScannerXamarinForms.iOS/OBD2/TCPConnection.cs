@@ -77,6 +77,7 @@ namespace CarScannerXamarinForms.iOS.OBD2
         public void Disconect()
         {
             client?.Close();
+            m_Connected = false;
         }
     }
 }
