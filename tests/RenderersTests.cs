@@ -73,6 +73,8 @@ public class RenderersTests
 	{
 		if (storedTheme != null)
 			Preferences.Set("AppTheme", (int)storedTheme);
+		// A page not yet in a window (as on a first start) keeps its renderer.
+		Assert.IsType<CarScannerXamarinForms.iOS.CustomRenderers.PageRenderer>(Platform.CreateRenderer(new ContentPage()));
 		var window = new UIWindow { OverrideUserInterfaceStyle = UIUserInterfaceStyle.Light };
 		var renderer = new CarScannerXamarinForms.iOS.CustomRenderers.PageRenderer();
 		window.AddSubview(renderer.View);
@@ -86,6 +88,27 @@ public class RenderersTests
 		{
 			Preferences.Remove("AppTheme");
 			window.Dispose();
+		}
+	}
+
+	[Fact]
+	public void PageRendererAppliesTheStoredThemeToTheKeyWindowForAPageUnderTheAppsShell()
+	{
+		Preferences.Set("AppTheme", (int)OSAppTheme.Dark);
+		var appDelegate = new AppDelegate();
+		try
+		{
+			appDelegate.FinishedLaunching(UIApplication.SharedApplication, new NSDictionary());
+			Platform.CreateRenderer(new ContentPage { Parent = Xamarin.Forms.Application.Current.MainPage });
+
+			Assert.Equal(UIUserInterfaceStyle.Dark, UIApplication.SharedApplication.KeyWindow.OverrideUserInterfaceStyle);
+		}
+		finally
+		{
+			Preferences.Remove("AppTheme");
+			appDelegate.WillTerminate(UIApplication.SharedApplication);
+			appDelegate.Window?.Dispose();
+			Xamarin.Forms.Application.Current = null;
 		}
 	}
 

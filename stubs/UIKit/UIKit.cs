@@ -146,7 +146,20 @@ namespace UIKit
 
 		public UIWindow(CGRect frame) : base(frame) { }
 
-		public virtual UIViewController RootViewController { get; set; }
+		UIViewController rootViewController;
+
+		/// <summary>Setting it puts the controller's view in the window, in place of the previous root's view.</summary>
+		public virtual UIViewController RootViewController
+		{
+			get => rootViewController;
+			set
+			{
+				rootViewController?.View.RemoveFromSuperview();
+				rootViewController = value;
+				if (value != null)
+					AddSubview(value.View);
+			}
+		}
 		public nfloat WindowLevel { get; set; }
 		public bool IsKeyWindow => UIApplication.SharedApplication.KeyWindow == this;
 

@@ -42,7 +42,7 @@ namespace CarScannerXamarinForms.iOS.CustomRenderers
             else
             {
                 //Default to followSystem when there's no setting stored (e.g. first app start)
-                NativeView.Window.OverrideUserInterfaceStyle = UIUserInterfaceStyle.Unspecified;
+                NativeView.Window?.OverrideUserInterfaceStyle = UIUserInterfaceStyle.Unspecified;
             }
         }
 
