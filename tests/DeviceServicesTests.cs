@@ -42,8 +42,8 @@ public class DeviceServicesTests
 		{
 			var app = new Application();
 			UIDevice.CurrentDevice.Model = model;
-			var navigation = new NavigationPage(new ContentPage()) { BarHeight = 5 };
-			var tabbed = new TabbedPage { BarHeight = 5 };
+			var navigation = new CarScannerXamarinForms.NavigationPage { BarHeight = 5 };
+			var tabbed = new CarScannerXamarinForms.TabbedPage { BarHeight = 5 };
 			var shell = new MyShell { BarHeight = 5 };
 			app.MainPage = page == "navigation" ? navigation : page == "tabbed" ? tabbed : shell;
 			int BarHeight() => page == "navigation" ? navigation.BarHeight : page == "tabbed" ? tabbed.BarHeight : shell.BarHeight;

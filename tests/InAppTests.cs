@@ -141,10 +141,10 @@ public class InAppTests : IDisposable
 	}
 
 	[Theory]
-	[InlineData("-1", 1, new[] { "b" })]
-	[InlineData("-6", 1, new[] { "b", "c", "a" })]
-	[InlineData("-7", 0, new[] { "a", "b", "c" })]
-	public async Task OnlineVerification_ReturnsTheRefusal_GoingOverTheListFromLastServiceIndex(string refusal, int lastServiceIndex, string[] asked)
+	[InlineData(-1, 1, new[] { "b" })]
+	[InlineData(-6, 1, new[] { "b", "c", "a" })]
+	[InlineData(-7, 0, new[] { "a", "b", "c" })]
+	public async Task OnlineVerification_ReturnsTheRefusal_GoingOverTheListFromLastServiceIndex(int refusal, int lastServiceIndex, string[] asked)
 	{
 		using (var server = new RefusingVerificationServer(refusal))
 		{
@@ -152,7 +152,7 @@ public class InAppTests : IDisposable
 
 			var status = await StoreReceiptParser.OnlineVerification("receipt", new[] { server.Url("a"), server.Url("b"), server.Url("c") });
 
-			Assert.Equal(refusal, status);
+			Assert.Equal(refusal.ToString(), status);
 			Assert.Equal(asked, server.Pages);
 			Assert.Equal(lastServiceIndex, Settings.Current.LastServiceIndex);
 		}
@@ -161,7 +161,7 @@ public class InAppTests : IDisposable
 	[Fact]
 	public async Task OnlineVerification_UnreachableServer_ReturnsEmpty()
 	{
-		var server = new RefusingVerificationServer("-1");
+		var server = new RefusingVerificationServer(-1);
 		var url = server.Url("a");
 		server.Dispose();
 

@@ -3,6 +3,7 @@
 // StoreReceiptParser.OnlineVerification takes as its overrideServerList.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -18,11 +19,11 @@ namespace ReceiptVerification
 		readonly byte[] body;
 
 		/// <param name="refusal">The negative status the server answers with.</param>
-		public RefusingVerificationServer(string refusal)
+		public RefusingVerificationServer(int refusal)
 		{
-			if (refusal == null || !refusal.StartsWith("-"))
+			if (refusal >= 0)
 				throw new ArgumentException("The stand-in only refuses: give a negative status.", nameof(refusal));
-			body = Encoding.UTF8.GetBytes("{\"Data\":\"" + refusal + "\",\"Signature\":0}");
+			body = Encoding.UTF8.GetBytes("{\"Data\":\"" + refusal.ToString(CultureInfo.InvariantCulture) + "\",\"Signature\":0}");
 			listener.Start();
 			_ = Serve();
 		}

@@ -1,0 +1,7 @@
+namespace CarScannerXamarinForms
+{
+    public class TabbedPage : Xamarin.Forms.TabbedPage
+    {
+        public int BarHeight { get; set; }
+    }
+}
