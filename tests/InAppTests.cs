@@ -74,17 +74,32 @@ public class InAppTests : IDisposable
 	}
 
 	[Fact]
-	public async Task Purchase_OnTheUnpaidStore_ReportsTheFailureAndFinishesNothing()
+	public async Task Purchase_OnTheUnpaidStore_RaisesErrorWithTheStoresReasonAndFinishesNothing()
 	{
-		SKPaymentQueue.DefaultQueue.AddTransactionObserver(observer);
+		NewPaymentObserver.Attach();
+		var inApp = new CustomInAppImplementation();
+		inApp.Error += (s, e) => { lock (errors) errors.Add(e); };
+		EventHandler finished = (s, e) => actionFinished.TrySetResult(true);
+		NewPaymentObserver.Instance.ActionFinished += finished;
+		try
+		{
+			inApp.Initialize();
+			await Task.Delay(500);
 
-		new CustomInAppImplementation().Purchase("pro");
+			inApp.Purchase("pro");
 
-		await actionFinished.Task.WaitAsync(Wait);
-		Assert.Equal(new[] { "The App Store stand-in takes no payment." }, errors);
-		Assert.Empty(purchases);
-		var left = Assert.Single(SKPaymentQueue.DefaultQueue.Transactions);
-		Assert.Equal(("pro", SKPaymentTransactionState.Failed), (left.Payment.ProductIdentifier, left.TransactionState));
+			await actionFinished.Task.WaitAsync(Wait);
+			Assert.Equal(new[] { "The App Store stand-in takes no payment." }, errors);
+			Assert.Empty(purchases);
+			var left = Assert.Single(SKPaymentQueue.DefaultQueue.Transactions);
+			Assert.Equal(("pro", SKPaymentTransactionState.Failed), (left.Payment.ProductIdentifier, left.TransactionState));
+		}
+		finally
+		{
+			NewPaymentObserver.Instance.ActionFinished -= finished;
+			NewPaymentObserver.RemoveObserverFromQueue();
+			inApp.Dispose();
+		}
 	}
 
 	[Fact]

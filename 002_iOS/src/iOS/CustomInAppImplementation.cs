@@ -28,6 +28,7 @@ namespace CarScannerXamarinForms.iOS
             Task.Delay(100).ContinueWith((_) =>
             {
                 CarScannerXamarinForms.Pages.InAppAdPage.ActionFinished += Instance_ActionFinished;
+                NewPaymentObserver.Instance.OnError += Instance_OnError;
                 Console.WriteLine("CustomInAppImplementation inited successfully");
             });
         }
@@ -51,6 +52,7 @@ namespace CarScannerXamarinForms.iOS
         protected override void Dispose(bool disposing)
         {
             CarScannerXamarinForms.Pages.InAppAdPage.ActionFinished -= Instance_ActionFinished;
+            NewPaymentObserver.Instance.OnError -= Instance_OnError;
             base.Dispose(disposing);
         }
 
