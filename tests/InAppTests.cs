@@ -1,6 +1,7 @@
 // Issue 7: in-app purchases on the unpaid App Store stand-in, receipt refresh and verification against the refusing server.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using CarScannerXamarinForms;
@@ -167,7 +168,7 @@ public class InAppTests : IDisposable
 
 			var status = await StoreReceiptParser.OnlineVerification("receipt", new[] { server.Url("a"), server.Url("b"), server.Url("c") });
 
-			Assert.Equal(refusal.ToString(), status);
+			Assert.Equal(refusal.ToString(CultureInfo.InvariantCulture), status);
 			Assert.Equal(asked, server.Pages);
 			Assert.Equal(lastServiceIndex, Settings.Current.LastServiceIndex);
 		}
