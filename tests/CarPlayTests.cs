@@ -44,7 +44,10 @@ public class CarPlayTests
 		car.UpdateStatusTab(new[] { Pair("State", "Connected"), Pair("Protocol", "CAN") }, ConnectButtonVisible.Hidden);
 		Assert.Equal(new[] { "State=Connected", "Protocol=CAN" }, Shown(status));
 		Assert.Empty(status.Actions);
+		car.UpdateStatusTab(new[] { Pair("State", "Disconnected") }, ConnectButtonVisible.Visible);
+		Assert.Equal(new[] { "State=Disconnected" }, Shown(status));
 
+		car.UpdateAcceleration(new List<KeyValuePair<string, string>> { Pair("0-100", "8.1 s"), Pair("0-200", "21 s") }, "km/h");
 		car.UpdateAcceleration(new List<KeyValuePair<string, string>> { Pair("0-100", "7.9 s") }, "0-100 km/h");
 		Assert.Equal("0-100 km/h", acceleration.Title);
 		Assert.Equal(new[] { "0-100=7.9 s" }, Shown(acceleration));

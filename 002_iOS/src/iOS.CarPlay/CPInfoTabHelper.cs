@@ -11,6 +11,8 @@ namespace CarScannerXamarinForms.iOS.CarPlay
         internal static void UpdateItems(CPInformationTemplate infoTemplate, List<KeyValuePair<string, string>> items)
         {
             var cpInfoItems = infoTemplate.Items.ToList();
+            if (cpInfoItems.Count > items.Count)
+                cpInfoItems.RemoveRange(items.Count, cpInfoItems.Count - items.Count);
             for(int i = 0; i < cpInfoItems.Count; i++)
             {
                 var cpInfoItem = cpInfoItems[i];
@@ -30,6 +32,8 @@ namespace CarScannerXamarinForms.iOS.CarPlay
         internal static void UpdateItems(CPInformationTemplate infoTemplate, KeyValuePair<string, string>[] items)
         {
             var cpInfoItems = infoTemplate.Items.ToList();
+            if (cpInfoItems.Count > items.Length)
+                cpInfoItems.RemoveRange(items.Length, cpInfoItems.Count - items.Length);
             for (int i = 0; i < cpInfoItems.Count; i++)
             {
                 var cpInfoItem = cpInfoItems[i];
