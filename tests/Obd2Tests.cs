@@ -113,6 +113,31 @@ public class Obd2Tests
 		Assert.Equal(observers, NSNotificationCenter.DefaultCenter.ObserverCount(EAAccessoryManager.DidDisconnectNotification));
 	}
 
+	[Fact]
+	public void ConnectToDeviceOpensASessionOnTheGivenAccessoryAndProtocol()
+	{
+		var first = NewAccessory("D1");
+		var wanted = new EAAccessory("OBDLink CX", "D2", "com.other", "com.obdlink");
+		Manager.PlugIn(first);
+		Manager.PlugIn(wanted);
+		EASession session = null;
+		try
+		{
+			session = MFIDevicesManager.ConnectToDevice(wanted, "com.obdlink");
+			Assert.Same(wanted, session.Accessory);
+			Assert.Equal("com.obdlink", session.ProtocolString);
+			Assert.Equal(NSStreamStatus.Open, session.InputStream.Status);
+			Assert.Equal(NSStreamStatus.Open, session.OutputStream.Status);
+		}
+		finally
+		{
+			session?.InputStream.Close();
+			session?.OutputStream.Close();
+			Manager.Unplug(first);
+			Manager.Unplug(wanted);
+		}
+	}
+
 	// Bytes already waiting when the session opens land in the buffer's first slot.
 	[Fact]
 	public async Task InputBufferTakesBytesSentBeforeConnectAsyncIntoSlot0()

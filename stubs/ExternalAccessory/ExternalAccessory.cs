@@ -58,10 +58,14 @@ namespace ExternalAccessory
 	{
 		public EASession(EAAccessory accessory, string protocol)
 		{
+			Accessory = accessory;
+			ProtocolString = protocol;
 			InputStream = new NSInputStream(accessory.ToApp);
 			OutputStream = new NSOutputStream(accessory.FromApp);
 		}
 
+		public EAAccessory Accessory { get; }
+		public string ProtocolString { get; }
 		public NSInputStream InputStream { get; }
 		public NSOutputStream OutputStream { get; }
 	}

@@ -71,13 +71,12 @@ namespace CarScannerXamarinForms.iOS.OBD2
 		}
 
 
-		public static void ConnectToDevice(ExternalAccessory.EAAccessory device,string protocol)
+		public static EASession ConnectToDevice(ExternalAccessory.EAAccessory device,string protocol)
 		{
 			if (EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories.Length > 0) {
 				var eaSession = new EASession (
-					accessory: EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories.FirstOrDefault (),
-					protocol: EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories.FirstOrDefault ()
-					.ProtocolStrings.FirstOrDefault ());
+					accessory: device,
+					protocol: protocol);
 
 				if (eaSession != null) {
 					if (eaSession.InputStream != null) {
@@ -90,7 +89,9 @@ namespace CarScannerXamarinForms.iOS.OBD2
 					eaSession.OutputStream.Schedule (NSRunLoop.Main, NSRunLoop.NSDefaultRunLoopMode);
 					eaSession.InputStream.Schedule(NSRunLoop.Main,NSRunLoop.NSDefaultRunLoopMode);
 				}
+				return eaSession;
 			}
+			return null;
 		}
 		
 		static string[] SupportedProtocols;
