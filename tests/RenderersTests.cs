@@ -30,6 +30,7 @@ public class RenderersTests
 	[Theory]
 	[InlineData(0, 0, 0.5, 1, 0.5)]
 	[InlineData(90, 0.5, 1, 0.5, 0)]
+	[InlineData(45, 0.5, 1, 0.5, 0)]
 	public void GradientLayerRendererColoursTheLayerAndComputesItsPointsOnEachSizeChange(double angle, double startX, double startY, double endX, double endY)
 	{
 		var gradient = new GradientLayer { Colors = new[] { Color.FromRgb(255, 0, 0), Color.FromRgb(0, 0, 255) }, Angle = angle };
@@ -48,6 +49,10 @@ public class RenderersTests
 		AssertPoint(startX, startY, layer.StartPoint);
 		AssertPoint(endX, endY, layer.EndPoint);
 		Assert.Equal(new CGRect(0, 0, 100, 300), layer.Frame);
+
+		gradient.Layout(new Rectangle(0, 0, 92, 92));
+		AssertPoint(startX, startY, layer.StartPoint);
+		AssertPoint(endX, endY, layer.EndPoint);
 	}
 
 	[Fact]

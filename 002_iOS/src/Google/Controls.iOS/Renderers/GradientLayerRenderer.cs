@@ -80,7 +80,7 @@ namespace Controls.iOS.Renderers
             for (int i = 0; i < Element.Colors.Count; i++)
             {
                 var xfColor = Element.Colors[i];
-                colors[i] = new CGColor((nfloat)xfColor.R, (nfloat)xfColor.G, (nfloat)xfColor.B);
+                colors[i] = new CGColor((nfloat)xfColor.R, (nfloat)xfColor.G, (nfloat)xfColor.B, (nfloat)xfColor.A);
             }
             gl.Colors = colors;
 
@@ -112,11 +112,11 @@ namespace Controls.iOS.Renderers
                 var gl = (CAGradientLayer)Layer;
 
                 // Angle conversion from CSS to iOS
-                var angle = ((Element.Angle + 90) % 360);
+                var angle = (((Element.Angle + 90) % 360) + 360) % 360;
                 var angleRad = angle * (System.Math.PI / 180);
 
                 // Gradient line distance
-                var gradLineLength = System.Math.Abs((bounds.Width * System.Math.Sin(angleRad)) + (bounds.Height * System.Math.Cos(angleRad)));
+                var gradLineLength = System.Math.Abs(bounds.Width * System.Math.Sin(angleRad)) + System.Math.Abs(bounds.Height * System.Math.Cos(angleRad));
 
                 // Center point coordinates
                 var midX = bounds.GetMidX();
