@@ -20,7 +20,7 @@ namespace CarScannerXamarinForms.iOS
         protected override void OnElementChanged(ElementChangedEventArgs<View> e)
         {
             CarScannerXamarinForms.Common.IUMPConsent consent = DependencyService.Get<CarScannerXamarinForms.Common.IUMPConsent>();
-            AppTrackingTransparency.ATTrackingManager.RequestTrackingAuthorization(async (status) =>
+            AppTrackingTransparency.ATTrackingManager.RequestTrackingAuthorization((status) => Device.BeginInvokeOnMainThread(async () =>
                  {
                      CarScannerXamarinForms.Common.MobileAds.RequestConfiguration requestConfiguration = new CarScannerXamarinForms.Common.MobileAds.RequestConfiguration()
                      {
@@ -53,7 +53,7 @@ namespace CarScannerXamarinForms.iOS
                              viewOnScreen = true;
                          }
                      }
-                 });
+                 }));
         }
 
         private void AdViewWindow_AdReceived(object sender, EventArgs e)
@@ -76,7 +76,7 @@ namespace CarScannerXamarinForms.iOS
                 {
                     for (int i = 0; i < 3; i++)
                     {
-                        adView.LoadRequest(request);
+                        Device.BeginInvokeOnMainThread(() => adView.LoadRequest(request));
                         if(i == 2)
                             break;
                         System.Threading.Thread.Sleep(5000);
