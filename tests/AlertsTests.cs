@@ -141,6 +141,18 @@ public class AlertsTests : IDisposable
 		Assert.Equal("ATZ\r\nELM327 v1.5", new StreamReader(attachment.Data.AsStream()).ReadToEnd());
 		composer.Finish(MFMailComposeResult.Sent);
 		Assert.Null(window.RootViewController.PresentedViewController);
+
+		// With no mail account on the device no composer is made or shown.
+		MFMailComposeViewController.CanSendMail = false;
+		try
+		{
+			DependencyService.Get<SendEmailWithFile>().SendEmail(path);
+			Assert.Null(window.RootViewController.PresentedViewController);
+		}
+		finally
+		{
+			MFMailComposeViewController.CanSendMail = true;
+		}
 	}
 
 	[Fact]

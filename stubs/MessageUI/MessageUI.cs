@@ -1,5 +1,5 @@
-// Stand-in for Xamarin.iOS MessageUI: the mail composer. The device's mail account is a plain stand-in: the composer
-// keeps its attachments, and the user's sending or cancelling is the host's part (Finish).
+// Stand-in for Xamarin.iOS MessageUI: the mail composer. The device's mail account is a plain stand-in (CanSendMail,
+// the host's part): the composer keeps its attachments, and the user's sending or cancelling is the host's part (Finish).
 using System;
 using System.Collections.Generic;
 using Foundation;
@@ -18,6 +18,16 @@ namespace MessageUI
 
 	public partial class MFMailComposeViewController : UIViewController
 	{
+		/// <summary>The host's part: whether the device has a mail account set up.</summary>
+		public static bool CanSendMail { get; set; } = true;
+
+		/// <summary>With no mail account the composer cannot be made, as on a device.</summary>
+		public MFMailComposeViewController()
+		{
+			if (!CanSendMail)
+				throw new InvalidOperationException("MFMailComposeViewController: no mail account is set up on this device.");
+		}
+
 		/// <summary>The files attached so far, as the mail would carry them.</summary>
 		public List<(NSData Data, string MimeType, string FileName)> Attachments { get; } = new List<(NSData, string, string)>();
 

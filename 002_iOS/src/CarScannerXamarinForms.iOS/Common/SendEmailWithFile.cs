@@ -9,6 +9,8 @@ namespace CarScannerXamarinForms.iOS.Common
 	{
 		public void SendEmail(string file)
 		{
+			if (!MFMailComposeViewController.CanSendMail)
+				return;
 			var mailController = new MFMailComposeViewController();
 			mailController.AddAttachmentData(NSData.FromFile(file), "application/octet-stream", System.IO.Path.GetFileName(file));
 			mailController.Finished += (sender, e) => e.Controller.DismissViewController(true, null);
