@@ -37,11 +37,11 @@ public class DeviceServicesTests
 	public void StatusBarHidesAndShowsAndSetsBarHeightOnCutoutModels(string model, string page, int heightWhenHidden)
 	{
 		var previousApp = Application.Current;
-		var previousModel = UIDevice.CurrentDevice.Model;
+		var previousModel = Xamarin.Essentials.DeviceInfo.Model;
 		try
 		{
 			var app = new Application();
-			UIDevice.CurrentDevice.Model = model;
+			Xamarin.Essentials.DeviceInfo.Model = model;
 			var navigation = new CarScannerXamarinForms.NavigationPage { BarHeight = 5 };
 			var tabbed = new CarScannerXamarinForms.TabbedPage { BarHeight = 5 };
 			var shell = new MyShell { BarHeight = 5 };
@@ -60,7 +60,7 @@ public class DeviceServicesTests
 		finally
 		{
 			Application.Current = previousApp;
-			UIDevice.CurrentDevice.Model = previousModel;
+			Xamarin.Essentials.DeviceInfo.Model = previousModel;
 		}
 	}
 

@@ -190,7 +190,6 @@ namespace UIKit
 	{
 		public static UIDevice CurrentDevice { get; } = new UIDevice();
 
-		public string Model { get; set; } = "iPhone";
 		public string SystemVersion { get; set; } = "17.0";
 		public UIUserInterfaceIdiom UserInterfaceIdiom { get; set; } = UIUserInterfaceIdiom.Phone;
 
