@@ -228,6 +228,8 @@ namespace CarScannerXamarinForms.iOS.OBD2
         private void SubscribeOnDisconnectEvents()
         {
             var name = EAAccessoryManager.DidDisconnectNotification;
+            if (disconnectNotificationToken != null)
+                Foundation.NSNotificationCenter.DefaultCenter.RemoveObserver(disconnectNotificationToken);
             
             disconnectNotificationToken = Foundation.NSNotificationCenter.DefaultCenter.AddObserver(
                 name,
@@ -261,7 +263,10 @@ namespace CarScannerXamarinForms.iOS.OBD2
             }
 
             if (inStream == null)
+            {
+                Connected = false;
                 return;
+            }
 
             if (isRunning)
             {

@@ -11,6 +11,8 @@ namespace CarScannerXamarinForms.iOS
 {
     public class WiFiHelper : IWiFiHelper
     {
+        CLLocationManager lm;
+
         public async Task<bool> ConnectWPA2Wifi(string ssid)
         {
             if (!LocationHelper.IsLocationOnGloballyEnabled())
@@ -59,7 +61,7 @@ namespace CarScannerXamarinForms.iOS
 
         void RequestLocation()
         {
-            var lm = new CLLocationManager();
+            lm = new CLLocationManager();
             lm.AuthorizationChanged += (sender, e) =>
             {
             };

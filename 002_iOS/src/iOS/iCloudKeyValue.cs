@@ -18,7 +18,7 @@ namespace CarScannerXamarinForms.iOS
 
         public void SetLong(string key, long l)
         {
-            NSUbiquitousKeyValueStore.DefaultStore.SetDouble(key, l);
+            NSUbiquitousKeyValueStore.DefaultStore.SetLong(key, l);
         }
 
         public void SetDouble(string key, double d)

@@ -67,9 +67,10 @@ namespace CarScannerXamarinForms.iOS.OBD2
             
             m_Connected = client.Connected;
 
-            if (!client.Connected) { return false; }
+            if (!client.Connected) { client.Close(); return false; }
 
             client.NoDelay = m_NoDelay;
+            client.Client.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.KeepAlive, m_KeepAlive);
             netStream = client.GetStream();
             return client.Connected;
         }
