@@ -9,7 +9,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	public class iOSDownUpEventArgs : DownUpEventArgs
     {
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.EventArgs.iOSDownUpEventArgs"/> class.
+		/// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.EventArgs.iOSDownUpEventArgs"/> class.
 		/// </summary>
 		/// <param name="gr">The gesture recognized</param>
 		/// <param name="triggeringTouches">The touch events defining the gesture</param>

@@ -20,7 +20,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 		private readonly static TouchSource[] MouseSource;
 
 		/// <summary>
-		/// Initializes the <see cref="T:MR.Gestures.iOS.EventArgs.iOSEventArgsHelper"/> class.
+		/// Initializes the <see cref="T:CALVINEX.Gestures.iOS.EventArgs.iOSEventArgsHelper"/> class.
 		/// </summary>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 		static iOSEventArgsHelper()

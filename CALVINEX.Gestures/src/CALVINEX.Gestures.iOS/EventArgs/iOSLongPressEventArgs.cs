@@ -11,7 +11,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	public class iOSLongPressEventArgs : LongPressEventArgs
 	{
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.EventArgs.iOSLongPressEventArgs"/> class.
+		/// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.EventArgs.iOSLongPressEventArgs"/> class.
 		/// </summary>
 		/// <param name="gr">gesture recognized for the long press</param>
 		/// <param name="duration">duration in ms of the long press</param>

@@ -17,7 +17,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 		private readonly long Timestamp;
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.EventArgs.iOSMouseEventArgs"/> class.
+		/// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.EventArgs.iOSMouseEventArgs"/> class.
 		/// </summary>
 		/// <param name="gr">Gesture recognized</param>
 		/// <param name="previous">Previous mouse event</param>

@@ -12,7 +12,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	public class iOSPanEventArgs : PanEventArgs
     {
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.EventArgs.iOSPanEventArgs"/> class.
+		/// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.EventArgs.iOSPanEventArgs"/> class.
 		/// </summary>
 		/// <param name="gr">The pan gesture recognized</param>
 		/// <param name="previous">Previous pan event</param>

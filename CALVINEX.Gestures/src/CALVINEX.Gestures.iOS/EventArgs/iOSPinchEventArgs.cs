@@ -11,7 +11,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	public class iOSPinchEventArgs : PinchEventArgs
     {
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.EventArgs.iOSPinchEventArgs"/> class.
+		/// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.EventArgs.iOSPinchEventArgs"/> class.
 		/// </summary>
 		/// <param name="gr">Gesture recognized</param>
 		/// <param name="previous">Previous pinch event</param>

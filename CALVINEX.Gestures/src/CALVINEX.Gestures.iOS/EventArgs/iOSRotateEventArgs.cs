@@ -10,7 +10,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	public class iOSRotateEventArgs : RotateEventArgs
     {
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.EventArgs.iOSRotateEventArgs"/> class.
+		/// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.EventArgs.iOSRotateEventArgs"/> class.
 		/// </summary>
 		/// <param name="gr">Gesture recognized</param>
 		/// <param name="previous">Previous rotate event</param>

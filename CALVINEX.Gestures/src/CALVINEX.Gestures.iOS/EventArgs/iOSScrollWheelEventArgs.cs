@@ -12,7 +12,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	public class iOSScrollWheelEventArgs : ScrollWheelEventArgs
     {
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.EventArgs.iOSScrollWheelEventArgs"/> class.
+		/// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.EventArgs.iOSScrollWheelEventArgs"/> class.
 		/// </summary>
 		/// <param name="gr">Gesture recognized</param>
 	    [MethodImpl(MethodImplOptions.NoInlining)]

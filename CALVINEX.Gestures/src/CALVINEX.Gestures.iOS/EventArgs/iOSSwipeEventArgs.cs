@@ -10,7 +10,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
 	public class iOSSwipeEventArgs : SwipeEventArgs
     {
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.EventArgs.iOSSwipeEventArgs"/> class.
+		/// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.EventArgs.iOSSwipeEventArgs"/> class.
 		/// </summary>
 		/// <param name="gr">Gesture recognized</param>
 		/// <param name="direction">Swipe direction</param>

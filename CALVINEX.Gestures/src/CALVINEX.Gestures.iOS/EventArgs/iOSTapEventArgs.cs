@@ -9,7 +9,7 @@ namespace CALVINEX.Gestures.iOS.EventArgs
     public class iOSTapEventArgs : TapEventArgs
     {
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.EventArgs.iOSTapEventArgs"/> class.
+		/// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.EventArgs.iOSTapEventArgs"/> class.
 		/// </summary>
 		/// <param name="gr">Gesture recognized.</param>
 		/// <param name="numberOfTaps">Number of taps.</param>

@@ -46,7 +46,7 @@ namespace CALVINEX.Gestures.iOS.Renderers
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.Renderers.AbsoluteLayoutRenderer"/> class.
+        /// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.Renderers.AbsoluteLayoutRenderer"/> class.
         /// </summary>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public AbsoluteLayoutRenderer()

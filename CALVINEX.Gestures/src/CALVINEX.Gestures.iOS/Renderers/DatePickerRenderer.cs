@@ -46,7 +46,7 @@ namespace CALVINEX.Gestures.iOS.Renderers
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.Renderers.DatePickerRenderer"/> class.
+        /// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.Renderers.DatePickerRenderer"/> class.
         /// </summary>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public DatePickerRenderer()

@@ -22,7 +22,7 @@ namespace CALVINEX.Gestures.iOS.Renderers
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.Renderers.EntryCellRenderer"/> class.
+        /// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.Renderers.EntryCellRenderer"/> class.
         /// </summary>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public EntryCellRenderer()

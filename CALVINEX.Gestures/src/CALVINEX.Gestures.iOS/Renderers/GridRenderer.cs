@@ -45,7 +45,7 @@ namespace CALVINEX.Gestures.iOS.Renderers
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.Renderers.GridRenderer"/> class.
+        /// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.Renderers.GridRenderer"/> class.
         /// </summary>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public GridRenderer()

@@ -41,7 +41,7 @@ namespace CALVINEX.Gestures.iOS.Renderers
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="T:MR.Gestures.iOS.Renderers.ImageCellRenderer"/> class.
+        /// Initializes a new instance of the <see cref="T:CALVINEX.Gestures.iOS.Renderers.ImageCellRenderer"/> class.
         /// </summary>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
         public ImageCellRenderer()
