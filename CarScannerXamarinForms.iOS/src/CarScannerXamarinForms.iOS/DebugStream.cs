@@ -11,7 +11,7 @@ namespace CarScannerXamarinForms.iOS
     public class DebugStream
     {
         System.IO.Stream stream;
-        object l = new object();
+        object streamLock = new object();
 
         static string FilePath => System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments, System.Environment.SpecialFolderOption.Create), "debug.log");
 
@@ -30,7 +30,7 @@ namespace CarScannerXamarinForms.iOS
 
         public void WriteByte(byte b)
         {
-            lock (l)
+            lock (streamLock)
             {
                 Stream.WriteByte(b);
                 stream.Flush();
@@ -39,7 +39,7 @@ namespace CarScannerXamarinForms.iOS
 
         public void Write(byte[] data)
         {
-            lock (l)
+            lock (streamLock)
             {
                 Stream.Write(data, 0, data.Length);
                 stream.Flush();
@@ -48,7 +48,7 @@ namespace CarScannerXamarinForms.iOS
 
         public void Close()
         {
-            lock (l)
+            lock (streamLock)
             {
                 stream?.Close();
                 stream = null;
@@ -57,7 +57,7 @@ namespace CarScannerXamarinForms.iOS
 
         public void Clear()
         {
-            lock (l)
+            lock (streamLock)
             {
                 Stream.SetLength(0);
             }

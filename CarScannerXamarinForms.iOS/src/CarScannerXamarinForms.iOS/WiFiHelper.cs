@@ -11,7 +11,7 @@ namespace CarScannerXamarinForms.iOS
 {
     public class WiFiHelper : IWiFiHelper
     {
-        CLLocationManager lm;
+        CLLocationManager locationManager;
 
         public async Task<bool> ConnectWPA2Wifi(string ssid)
         {
@@ -61,11 +61,11 @@ namespace CarScannerXamarinForms.iOS
 
         void RequestLocation()
         {
-            lm = new CLLocationManager();
-            lm.AuthorizationChanged += (sender, e) =>
+            locationManager = new CLLocationManager();
+            locationManager.AuthorizationChanged += (sender, e) =>
             {
             };
-            lm.RequestWhenInUseAuthorization();
+            locationManager.RequestWhenInUseAuthorization();
         }
     }
 }

@@ -11,14 +11,14 @@ namespace Sounds.FormsPlugin.iOS
     /// </summary>
     public class SoundsImplementation : ISoundManager
     {
-        AVAudioPlayer ca;
+        AVAudioPlayer audioPlayer;
 
         // Used for web files
-        AVPlayer cb;
+        AVPlayer webAudioPlayer;
 
         public NSError Error;
 
-        bool cc;
+        bool isWebFile;
 
         string sounds_dir;
 
@@ -34,11 +34,11 @@ namespace Sounds.FormsPlugin.iOS
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
-                if (ca != null)
-                    ca.FinishedPlaying -= Player_FinishedPlaying;
-                ca = value;
-                if (ca != null)
-                    ca.FinishedPlaying += Player_FinishedPlaying;
+                if (audioPlayer != null)
+                    audioPlayer.FinishedPlaying -= Player_FinishedPlaying;
+                audioPlayer = value;
+                if (audioPlayer != null)
+                    audioPlayer.FinishedPlaying += Player_FinishedPlaying;
             }
         }
 
@@ -48,7 +48,7 @@ namespace Sounds.FormsPlugin.iOS
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
-                cb = value;
+                webAudioPlayer = value;
             }
         }
 
@@ -57,7 +57,7 @@ namespace Sounds.FormsPlugin.iOS
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
-                cc = value;
+                isWebFile = value;
             }
         }
 
@@ -95,22 +95,22 @@ namespace Sounds.FormsPlugin.iOS
                 filename = value;
                 IsWebFile = filename.StartsWith("http://") || filename.StartsWith("https://");
                 PrepareAudioSession();
-                if (cc)
+                if (isWebFile)
                 {
                     WebAudioPlayer = new AVPlayer(new NSUrl(filename));
-                    cb.Play();
+                    webAudioPlayer.Play();
                     return;
                 }
                 filePath = System.IO.Path.Combine(sounds_dir, filename);
                 AudioPlayer = AVAudioPlayer.FromUrl(NSUrl.FromFilename(filePath), out Error);
-                ca?.Play();
+                audioPlayer?.Play();
             }
         }
 
         public bool IsPlaying
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return cc ? cb != null && cb.Rate > 0 : ca != null && ca.Playing; }
+            get { return isWebFile ? webAudioPlayer != null && webAudioPlayer.Rate > 0 : audioPlayer != null && audioPlayer.Playing; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

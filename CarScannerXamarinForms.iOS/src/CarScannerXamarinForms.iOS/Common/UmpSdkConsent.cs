@@ -22,12 +22,12 @@ namespace CarScannerXamarinForms.iOS.Common
         public void Display(bool forceDisplay)
         {
             ConsentForm.LoadWithCompletionHandler(
-                (ConsentForm form, NSError error2) =>
+                (ConsentForm form, NSError loadError) =>
                 {
-                    if (error2 != null)
+                    if (loadError != null)
                     {
                         // Handle the error.
-                        Console.WriteLine("ERROR LoadWithCompletionHandler: " + error2.LocalizedDescription);
+                        Console.WriteLine("ERROR LoadWithCompletionHandler: " + loadError.LocalizedDescription);
                     }
                     else
                     {
@@ -36,12 +36,12 @@ namespace CarScannerXamarinForms.iOS.Common
                             // The consent form status is "required", so present the consent form.
                             form.PresentFromViewController(
                                 UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController,
-                                (NSError error3) =>
+                                (NSError presentError) =>
                                 {
-                                    if (error3 != null)
+                                    if (presentError != null)
                                     {
                                         // Handle the error.
-                                        Console.WriteLine("ERROR PresentFromViewController: " + error3.LocalizedDescription);
+                                        Console.WriteLine("ERROR PresentFromViewController: " + presentError.LocalizedDescription);
                                     }
                                     UpdateCanDisplayAdsStatus();
                                 }
@@ -85,24 +85,24 @@ namespace CarScannerXamarinForms.iOS.Common
         private void LoadAndDisplayForm()
         {
             ConsentForm.LoadWithCompletionHandler(
-                (ConsentForm form2, NSError error2) =>
+                (ConsentForm form, NSError loadError) =>
                 {
-                    if (error2 != null)
+                    if (loadError != null)
                     {
                         // Handle the error.
-                        Console.WriteLine("ERROR LoadWithCompletionHandler: " + error2.LocalizedDescription);
+                        Console.WriteLine("ERROR LoadWithCompletionHandler: " + loadError.LocalizedDescription);
                     }
                     else
                     {
                         // Consent form is loaded, we can now present it
-                        form2.PresentFromViewController(
+                        form.PresentFromViewController(
                             UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController,
-                            (NSError error3) =>
+                            (NSError presentError) =>
                             {
-                                if (error3 != null)
+                                if (presentError != null)
                                 {
                                     // Handle the error.
-                                    Console.WriteLine("ERROR PresentFromViewController: " + error3.LocalizedDescription);
+                                    Console.WriteLine("ERROR PresentFromViewController: " + presentError.LocalizedDescription);
                                 }
 
                                 // The consent has completed or it has been skipped.

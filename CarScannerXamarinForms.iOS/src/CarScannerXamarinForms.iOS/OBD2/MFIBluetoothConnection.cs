@@ -43,8 +43,8 @@ namespace CarScannerXamarinForms.iOS.OBD2
             }
             else if (e.StreamEvent == NSStreamEvent.HasBytesAvailable)
             {
-                var oldestByte = inBuffer.Slots[(inBuffer.CurrentSlot) % inBuffer.TotalNumberOfSlots];
-                var dataSize = (int)inStream.Read(oldestByte, (nuint)inBuffer.MaxSize);
+                var slot = inBuffer.Slots[(inBuffer.CurrentSlot) % inBuffer.TotalNumberOfSlots];
+                var dataSize = (int)inStream.Read(slot, (nuint)inBuffer.MaxSize);
 
                 if (dataSize > 0)
                 {
@@ -146,55 +146,55 @@ namespace CarScannerXamarinForms.iOS.OBD2
 
                         if (eaSession != null)
                         {
-                            var o = eaSession.OutputStream;
+                            var output = eaSession.OutputStream;
 
-                            if (o != null)
+                            if (output != null)
                             {
                                 debugStream.WriteLine("MFIBluetoothConnection.ConnectAsync output stream OK");
-                                o.Open();
+                                output.Open();
                                 bool sleepOk = false;
                                 for (int t = 0; t < 50; t++)
                                 {
                                     debugStream.WriteLine("Sleep!");
                                     await Task.Delay(50);
-                                    if (o.Status == NSStreamStatus.Open)
+                                    if (output.Status == NSStreamStatus.Open)
                                     {
                                         debugStream.WriteLine("MFIBluetoothConnection.ConnectAsync Connection open");
                                         break;
                                     }
                                 }
                                
-                                debugStream.WriteLine("Connection open: " + (o.Status == NSStreamStatus.Open));
+                                debugStream.WriteLine("Connection open: " + (output.Status == NSStreamStatus.Open));
 
-                                if (o.Status == NSStreamStatus.Open)
+                                if (output.Status == NSStreamStatus.Open)
                                 {
                                     Connected = true;
-                                    o.Schedule(NSRunLoop.Main, NSRunLoop.NSDefaultRunLoopMode);
+                                    output.Schedule(NSRunLoop.Main, NSRunLoop.NSDefaultRunLoopMode);
 
 
-                                    var i = inStream = eaSession.InputStream;
+                                    var input = inStream = eaSession.InputStream;
 
-                                    if (i != null)
+                                    if (input != null)
                                     {
                                         debugStream.WriteLine("MFIBluetoothConnection.ConnectAsync intput stream OK");
-                                        inBuffer = new NSInputStreamBuffer(i);
-                                        i.Delegate = new MyNSStreamDelegate();
-                                        i.Schedule(NSRunLoop.Main, NSRunLoop.NSDefaultRunLoopMode);
-                                        i.Open();
+                                        inBuffer = new NSInputStreamBuffer(input);
+                                        input.Delegate = new MyNSStreamDelegate();
+                                        input.Schedule(NSRunLoop.Main, NSRunLoop.NSDefaultRunLoopMode);
+                                        input.Open();
                                         inStreamOpened = true;
                                     }
                                     else
                                     {
                                         debugStream.WriteLine("MFIBluetoothConnection.ConnectAsync input stream NOT OK");
                                     }
-                                    o.OnEvent += OutStream_OnEvent;
-                                    outStream = o;
+                                    output.OnEvent += OutStream_OnEvent;
+                                    outStream = output;
                                     if (inStream != null)
                                         inStream.OnEvent += InStream_OnEvent;
 
                                     SubscribeOnDisconnectEvents();
 
-                                    if (i != null)
+                                    if (input != null)
                                     {
                                         await Task.Delay(250);
                                     }

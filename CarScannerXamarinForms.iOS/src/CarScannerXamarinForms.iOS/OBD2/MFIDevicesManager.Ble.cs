@@ -7,15 +7,15 @@ namespace CarScannerXamarinForms.iOS.OBD2
 	{
 		void Ble_DeviceDiscovered (object sender, DeviceEventArgs e)
 		{
-			if (dl != null) {
-				dl (e.Device.Name, e.Device.Id.ToString ());
+			if (deviceDiscovered != null) {
+				deviceDiscovered (e.Device.Name, e.Device.Id.ToString ());
 			}
 		}
 
 		void Adapter_ScanTimeoutElapsed (object sender, EventArgs e)
 		{
-			if (dn != null) {
-				dn ();
+			if (scanFinished != null) {
+				scanFinished ();
 			}
 		}
 	}

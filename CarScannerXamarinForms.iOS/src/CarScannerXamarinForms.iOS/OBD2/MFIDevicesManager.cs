@@ -42,32 +42,32 @@ namespace CarScannerXamarinForms.iOS.OBD2
 			}
 		}
 		
-		private DeviceDiscoveredDelegate dl = null;
+		private DeviceDiscoveredDelegate deviceDiscovered = null;
 
 		public event DeviceDiscoveredDelegate OnDeviceDiscovered {
-			add { dl += value; }
-			remove { dl -= value; }
+			add { deviceDiscovered += value; }
+			remove { deviceDiscovered -= value; }
 		}
 
-		private BluetoothStateChangedDelegate dm = null;
-		private BluetoothScanFinishedDelegate dn = null;
+		private BluetoothStateChangedDelegate stateChanged = null;
+		private BluetoothScanFinishedDelegate scanFinished = null;
 
 		public event BluetoothStateChangedDelegate OnStateChanged {
-			add { dm += value; }
-			remove { dm -= value; }
+			add { stateChanged += value; }
+			remove { stateChanged -= value; }
 		}
 
 		void Ble_StateChanged (object sender, BluetoothStateChangedArgs e)
 		{
-			if (dm != null) {
-				dm (this.IsOn);
+			if (stateChanged != null) {
+				stateChanged (this.IsOn);
 			}
 		}
 
 
 		public event BluetoothScanFinishedDelegate OnScanFinished {
-			add { dn += value; }
-			remove { dn -= value; }
+			add { scanFinished += value; }
+			remove { scanFinished -= value; }
 		}
 
 

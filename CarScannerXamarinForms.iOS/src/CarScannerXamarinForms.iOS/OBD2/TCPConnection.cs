@@ -57,9 +57,9 @@ namespace CarScannerXamarinForms.iOS.OBD2
 
         public async System.Threading.Tasks.Task<bool> Connect(string server_port, PCLDebugStream debugStream)
         {
-            var server_port_localF = server_port.Split(':');
-            var server = server_port_localF[0];
-            var port = Int32.Parse(server_port_localF[1]);
+            var serverAndPort = server_port.Split(':');
+            var server = serverAndPort[0];
+            var port = Int32.Parse(serverAndPort[1]);
 
             client = new System.Net.Sockets.TcpClient();
 
