@@ -110,8 +110,7 @@ namespace CarScannerXamarinForms.iOS
 
             foreach (var button in arguments.Buttons)
             {
-                var blabel = button;
-                alert.AddAction(UIAlertAction.Create(blabel, UIAlertActionStyle.Default, (a) => SetResult(blabel)));
+                alert.AddAction(UIAlertAction.Create(button, UIAlertActionStyle.Default, (a) => SetResult(button)));
             }
 
             if (arguments.Destruction != null)
@@ -154,8 +153,7 @@ namespace CarScannerXamarinForms.iOS
                         var sourceRect = ac.View.Bounds;
 
                         var centeredPoint = new CoreGraphics.CGPoint(sourceRect.GetMidX(), sourceRect.GetMidY());
-                        var originPoint = centeredPoint;
-                        alert.PopoverPresentationController.SourceRect = new CoreGraphics.CGRect(originPoint, new CoreGraphics.CGSize { Width = 1, Height = 1 });
+                        alert.PopoverPresentationController.SourceRect = new CoreGraphics.CGRect(centeredPoint, new CoreGraphics.CGSize { Width = 1, Height = 1 });
                         alert.PopoverPresentationController.SourceView = ac.View;
                         if (DeviceHelper.IsTablet)
                         {
