@@ -1,4 +1,4 @@
-// Issue 7: in-app purchases on the unpaid App Store stand-in, receipt refresh and verification against the refusing server.
+// In-app purchases on the unpaid App Store stand-in, receipt refresh and verification against the refusing server.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
